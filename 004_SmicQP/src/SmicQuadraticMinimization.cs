@@ -120,17 +120,17 @@ namespace SmicQP
 
                 for (j = 1; j <= m; j++)
                 {
-                    if (scenario1[j] != 0) continue;
+                    if (scenario1[j] == 0) continue;
                     for (k = 1; k <= m; k++)
                     {
                         fl = A01[k, j];
                         if (scenario1[k] == 1)
                             fl = A11[k, j];
-                        // For each absent hypothesis j, the weighted term of every k is
+                        // For each present hypothesis j, the weighted term of every k is
                         // subtracted: the joint term when k is present and the k-absent term
                         // otherwise.
                         Q[i0] = Q[i0] - fl;
-                        // Here j is absent and k present, so j > k. For example j = 3 and k = 2
+                        // Here j and k are both present and j >= k. For example j = 3 and k = 2
                         // mark column 3 + 2 = 5; the largest value stays below nr.
                         if (scenario1[k] != 0 && j >= k)
                         {
