@@ -3,7 +3,7 @@ namespace Smic
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Smic;
+	using global::Smic;
 	
 	/// <summary>
 	/// Base form whose only addition is a small label docked along the bottom edge, so derived

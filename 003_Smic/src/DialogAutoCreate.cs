@@ -108,14 +108,14 @@ namespace Smic
 				if (g==null)
 					MessageBox.Show(XmlLabelHandler.GetMsg("Error"), XmlLabelHandler.GetMsg("Error"));
 			}
-			Smic.Elements.Expert f;
+			global::Smic.Elements.Expert f;
 			// Creates experts numbered from 1 up to the spinner value (0 to 20). With 3 and group
 			// "A" the short labels are exp1(A), exp2(A) and exp3(A), so a second apply on the same
 			// group repeats the same labels.
 			for(int i = 1; i <= (int)numericUpDown.Value; i++)
 			{
 				string s = i.ToString();
-				f = new Smic.Elements.Expert(_project, "exp"+s+"("+g.GroupName+")", XmlLabelHandler.GetMsg("Expert")+" "+i.ToString()+" ("+g.GroupName+")", g.GroupName, "");
+				f = new global::Smic.Elements.Expert(_project, "exp"+s+"("+g.GroupName+")", XmlLabelHandler.GetMsg("Expert")+" "+i.ToString()+" ("+g.GroupName+")", g.GroupName, "");
 				_list.Add(f);
 			}
             
@@ -373,7 +373,7 @@ namespace Smic
 		/// </summary>
 		private bool GroupCanBeRemoved(string key)
 		{
-			foreach(Smic.Elements.Expert e in _project.ExpertList)
+			foreach(global::Smic.Elements.Expert e in _project.ExpertList)
 				if (e.GroupName==key)
 					return(false);
 			return(true);

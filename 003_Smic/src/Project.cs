@@ -554,8 +554,8 @@ namespace Smic {
 
     #endregion
 
-    public DocumentEditor CreateWordDocument(bool visible) {
-      DocumentEditor tmpReportDocument = new DocumentEditor();
+    public WordDocumentEditor.DocumentEditor CreateWordDocument(bool visible) {
+      WordDocumentEditor.DocumentEditor tmpReportDocument = new WordDocumentEditor.DocumentEditor();
       tmpReportDocument.LoadTemplate(_template, visible);
       return tmpReportDocument;
     }

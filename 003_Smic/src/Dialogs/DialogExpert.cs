@@ -15,7 +15,7 @@ namespace Smic.Dialogs
 	/// <summary>
 	/// Dialog for adding or modifying an expert.
 	/// </summary>
-	public class DialogExpert : Smic.Dialogs.DialogElement
+	public class DialogExpert : global::Smic.Dialogs.DialogElement
 	{
 
 		#region Dialog interface declarations !
@@ -165,7 +165,7 @@ namespace Smic.Dialogs
 			// there is nothing to enter probabilities for otherwise.
 			buttonProbaVector.Enabled = buttonMatrixP.Enabled = buttonMatrixPb.Enabled = _project.HypothesisList.Count != 0;
 
-			_dependance.Add( typeof(Smic.GraphAdaptators.GraphAdaptatorExpertList) );
+			_dependance.Add( typeof(global::Smic.GraphAdaptators.GraphAdaptatorExpertList) );
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("ExpertsData"));
 			
 		}

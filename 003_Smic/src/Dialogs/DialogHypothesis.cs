@@ -8,7 +8,7 @@ namespace Smic.Dialogs
 	/// <summary>
 	/// Dialog for the hypothesis settings
 	/// </summary>
-	public class DialogHypothesis : global::Smic.DialogElement
+	public class DialogHypothesis : global::Smic.Dialogs.DialogElement
 	{	
 		/// <summary>
 		/// Private constructor, never used

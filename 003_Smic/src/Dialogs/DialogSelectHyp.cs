@@ -9,7 +9,7 @@ namespace Smic.Dialogs
 	/// <summary>
 	/// Dialog box that contains controls to select an hypothesis and some experts to see evaluation results.
 	/// </summary>
-	public class DialogSelectHyp : global::Smic.DialogChooseItems
+	public class DialogSelectHyp : global::Smic.Dialogs.DialogChooseItems
 	{
 		private System.Windows.Forms.RadioButton radioButtonAllExperts;
 		private System.Windows.Forms.RadioButton radioButtonGroup;

@@ -18,7 +18,7 @@ namespace Smic.FormGraphs
 	/// <summary>
 	/// Summary description for FormGraphDataGrid.
 	/// </summary>
-	public class FormGraphDataGrid : Smic.FormGraphs.FormGraph
+	public class FormGraphDataGrid : global::Smic.FormGraphs.FormGraph
 	{
 		private DataTable _dataTable;
 		private DataGrid dataGrid;

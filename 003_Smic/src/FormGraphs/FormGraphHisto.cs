@@ -693,7 +693,7 @@ namespace Smic.FormGraphs
 		private const int _margin = 10;
 
 		// the adaptator of the window
-		private Smic.GraphAdaptators.GraphAdaptatorHisto _histoAdaptator;
+		private global::Smic.GraphAdaptators.GraphAdaptatorHisto _histoAdaptator;
 
 		private int _nbVal = 0;
 		private string _copyright = "";
@@ -722,7 +722,7 @@ namespace Smic.FormGraphs
 				_fontTitle		= Font;
 				_fontCopyright	= Font;
 			}
-			_histoAdaptator	= (Smic.GraphAdaptators.GraphAdaptatorHisto)adaptator;
+			_histoAdaptator	= (global::Smic.GraphAdaptators.GraphAdaptatorHisto)adaptator;
 			Text			= adaptator.FormTitle;
 			SetOptions();
 		}
@@ -820,7 +820,7 @@ namespace Smic.FormGraphs
 				{
 					if(_font == value) return;
 					_font			= value;
-					Smic.GraphAdaptators.GraphAdaptatorHisto.Font	= _font;
+					global::Smic.GraphAdaptators.GraphAdaptatorHisto.Font	= _font;
 					_fontTitle		= new Font(_font.FontFamily, _font.SizeInPoints+2.0f, FontStyle.Bold);
 					UpdateGraphicSize();
 				}
@@ -1082,12 +1082,12 @@ namespace Smic.FormGraphs
 		/// </summary>
 		private void SetOptions()
 		{
-			_histogram.ShowGrid		= Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGrid;
-			_histogram.ShowLabels	= Smic.GraphAdaptators.GraphAdaptatorHisto.ShowLabels;
-			_antiAliasing			= Smic.GraphAdaptators.GraphAdaptatorHisto.HighQualityRendering;
-			_histogram.UseGradient	= Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGradients;
-			_histogram.ShowShadows	= Smic.GraphAdaptators.GraphAdaptatorHisto.ShowShadows;
-			GDIFont					= Smic.GraphAdaptators.GraphAdaptatorHisto.Font;
+			_histogram.ShowGrid		= global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGrid;
+			_histogram.ShowLabels	= global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowLabels;
+			_antiAliasing			= global::Smic.GraphAdaptators.GraphAdaptatorHisto.HighQualityRendering;
+			_histogram.UseGradient	= global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGradients;
+			_histogram.ShowShadows	= global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowShadows;
+			GDIFont					= global::Smic.GraphAdaptators.GraphAdaptatorHisto.Font;
 		}
 	
 		private Rectangle WorkingBound(Graphics g, Font font, Font titleFont)
@@ -1394,35 +1394,35 @@ namespace Smic.FormGraphs
 		private void menuItemShowLabels_Click(object sender, System.EventArgs e)
 		{
 			_histogram.ShowLabels	= !_histogram.ShowLabels;
-			Smic.GraphAdaptators.GraphAdaptatorHisto.ShowLabels = _histogram.ShowLabels;
+			global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowLabels = _histogram.ShowLabels;
 			graphicsPanel.Refresh();
 		}
 
 		private void menuItemShowShadows_Click(object sender, System.EventArgs e)
 		{
 			_histogram.ShowShadows	= !_histogram.ShowShadows;
-			Smic.GraphAdaptators.GraphAdaptatorHisto.ShowShadows = _histogram.ShowShadows;
+			global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowShadows = _histogram.ShowShadows;
 			graphicsPanel.Refresh();
 		}
 
 		private void menuItemShowGradients_Click(object sender, System.EventArgs e)
 		{
 			_histogram.UseGradient	= !_histogram.UseGradient;
-			Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGradients = _histogram.UseGradient;
+			global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGradients = _histogram.UseGradient;
 			graphicsPanel.Refresh();
 		}
 
 		private void menuItemShowGrid_Click(object sender, System.EventArgs e)
 		{
 			_histogram.ShowGrid	= !_histogram.ShowGrid;
-			Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGrid = _histogram.ShowGrid;
+			global::Smic.GraphAdaptators.GraphAdaptatorHisto.ShowGrid = _histogram.ShowGrid;
 			graphicsPanel.Refresh();
 		}
 
 		private void menuItemAntialiasing_Click(object sender, System.EventArgs e)
 		{
 			_antiAliasing = !_antiAliasing;
-			Smic.GraphAdaptators.GraphAdaptatorHisto.HighQualityRendering = _antiAliasing;
+			global::Smic.GraphAdaptators.GraphAdaptatorHisto.HighQualityRendering = _antiAliasing;
 			graphicsPanel.Refresh();
 		}
 

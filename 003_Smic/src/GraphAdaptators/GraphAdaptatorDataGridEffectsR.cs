@@ -4,6 +4,7 @@ using Smic.Matrix;
 using Smic.Elements;
 using Smic.FormGraphs;
 using Smic.Global;
+using Smic.ElementLists;
 
 namespace Smic.GraphAdaptators 
 {

@@ -3,6 +3,7 @@ using Smic.Matrix;
 using Smic.Elements;
 using Smic.FormGraphs;
 using Smic.Global;
+using Smic.ElementLists;
 using System;
 
 namespace Smic.GraphAdaptators 

@@ -286,7 +286,7 @@ namespace Smic.GraphAdaptators
 			formGraph.Columns = _column;
 			formGraph.Data = _project.ExpertList.ToArrayList();
 			formGraph.UpdateData();
-			if((GraphAdaptator._showFormGraph == true))
+			if((_showFormGraph == true))
 				formGraph.Show();
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Smic.ToolTip.ExpertList"));
 		}

@@ -1,0 +1,7 @@
+namespace Smic.GraphAdaptators
+{
+	public interface IAllExperts
+	{
+		bool AllExperts { get; set; }
+	}
+}

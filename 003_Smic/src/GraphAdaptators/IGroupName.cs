@@ -1,0 +1,7 @@
+namespace Smic.GraphAdaptators
+{
+	public interface IGroupName
+	{
+		string GroupName { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Smic.GraphAdaptators
+{
+	/// <summary>
+	/// A conditional result: the hypothesis the condition is on.
+	/// </summary>
+	public interface IHypRefData : IHypothesisRef
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Smic.GraphAdaptators
+{
+	public interface IIdExpert
+	{
+		int IdExpert { get; set; }
+	}
+}

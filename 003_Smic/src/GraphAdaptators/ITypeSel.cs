@@ -1,0 +1,7 @@
+namespace Smic.GraphAdaptators
+{
+	public interface ITypeSel
+	{
+		TypeSelection TypeSel { get; set; }
+	}
+}

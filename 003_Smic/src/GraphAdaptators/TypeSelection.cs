@@ -1,0 +1,9 @@
+namespace Smic.GraphAdaptators
+{
+	public enum TypeSelection
+	{
+		All,
+		Expert,
+		Group
+	}
+}
