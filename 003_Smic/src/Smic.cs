@@ -2623,10 +2623,8 @@ namespace Smic
 				//les colonnes
 				for (int hypColumn = 0; hypColumn < nbHyp; hypColumn++)
 				{
-					// The file uses '.' as the decimal mark. It is turned into ',' before
-					// Convert.ToSingle parses the value with the current culture.
-					valueOfFloats[hypColumn] = valueOfFloats[hypColumn].Replace(".", ",");
-					matrix[hypLine, hypColumn] = Convert.ToSingle(valueOfFloats[hypColumn]);
+					// The file uses '.' as the decimal mark, whatever the machine's culture.
+					matrix[hypLine, hypColumn] = Convert.ToSingle(valueOfFloats[hypColumn], System.Globalization.CultureInfo.InvariantCulture);
 				}
 			}
 			return matrix;
@@ -2672,6 +2670,7 @@ namespace Smic
 			
 			CreateTestProject(nbHyp, nbGroup, nbExpertByGroup);
 			_project.ComputeAllForTest();
+			ActivateMenuResult();
 			this.Cursor = Cursors.Default;
 		}
 

@@ -205,12 +205,9 @@ namespace Smic.ElementLists
             _colsNameListSimplexe.Clear();
             float[,] A= new float[100,100];
             SmicQP.Parametres param = SmicQP.Parametres.GetInstance();
-            // Init is called before m is set; ComputeElasticityMatrix does the two in the opposite
-            // order.
-            param.Init();
-
             //Initialisation des paramètres pour l'algorithme du simplexe
             param.m = _project.HypothesisList.Count;
+            param.Init();
             // Order matters: scenario probabilities first, then the net and conditional
             // probabilities built from them, then the simplex on the same vector.
             ComputeProbaScenarios();
