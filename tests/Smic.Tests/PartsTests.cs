@@ -5,6 +5,9 @@ using HotZones;
 using SmicQP;
 using Xunit;
 
+// The program keeps shared state (the SmicQP parameters, the open project's flags), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Smic.Tests
 {
 	public class PartsTests
@@ -17,6 +20,8 @@ namespace Smic.Tests
 			Parametres param = Parametres.GetInstance();
 			param.m = 3;
 			param.Init();
+			param.P = new float[10, 10];
+			param.Pb = new float[10, 10];
 			for (int l = 1; l <= 3; l++)
 			{
 				float pl = 0;

@@ -14,6 +14,7 @@ namespace Smic.Dialogs
 		public DialogGeneralSummary(Project project)
 		{
 			_project = project;
+			this.ClientSize = new System.Drawing.Size(440, 280);
 			this.textBoxAbstract = new TextBox();
 			this.textBoxAbstract.Location = new System.Drawing.Point(8, 8);
 			this.textBoxAbstract.Size = new System.Drawing.Size(424, 216);
@@ -34,7 +35,6 @@ namespace Smic.Dialogs
 			this.Controls.Add(this.textBoxAbstract);
 			this.Controls.Add(buttonOK);
 			this.Controls.Add(buttonCancel);
-			this.ClientSize = new System.Drawing.Size(440, 280);
 			this.Text = XmlLabelHandler.GetMsg("Smic.Menu.Workgroup.Abstract").Replace("&", "");
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("UsersData"));
 		}
