@@ -768,7 +768,9 @@ namespace Smic.ElementLists
 			        // scenario and one column name per solved scenario.
 			        if( i==1)
 			        {
-                        int scenarioIndex = index1;
+                        // index1 is a row of Acont, in the order of Parametres.Ind; the labels
+                        // name the scenario of that row, as Expert.ApplySimplex does.
+                        int scenarioIndex = FindIndexScenario(AdaptNameRow(param.Ind[index1]));
                         string temp;
                         // With 10 or more scenarios, single-digit indices get a leading zero so
                         // names sort and align. For 12 scenarios, scenario 3 becomes "03 : …".
@@ -777,7 +779,7 @@ namespace Smic.ElementLists
                         else
                             temp = "";
                         string nameScen1 = "Max S" + scenarioIndex;
-                        string nameScen2 = temp + scenarioIndex + " : " + ((Scenario)_project.ScenarioList[index1 - 1]).NameScenario( );
+                        string nameScen2 = temp + scenarioIndex + " : " + AdaptNameRow(param.Ind[index1]);
                         if ( j <= n )
                             _colsNameListSimplexe.Add(nameScen1);
                         _rowsNameListSimplexe.Add(nameScen2);
