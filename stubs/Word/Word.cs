@@ -459,7 +459,6 @@ namespace Microsoft.Office.Interop.Word
 
 		public Font Font { get; private set; }
 		public ParagraphFormat ParagraphFormat { get; private set; }
-		public object get_BaseStyle() { return _baseStyle; }
 		public void set_BaseStyle(ref object style) { _baseStyle = style; }
 	}
 
