@@ -312,14 +312,15 @@ namespace Smic.Dialogs
 			if(_emptySelection)
 			{
 				int mouseIndex = checkedListBox.IndexFromPoint(e.X, e.Y);
-				// The item under the cursor is skipped so the coming click can toggle it off.
-				foreach(int item in checkedListBox.CheckedIndices)
+				// The item under the cursor is skipped so the coming click can toggle it off. A copy
+				// is walked, as Mono's live index list may not change while it is enumerated.
+				foreach(int item in new ArrayList(checkedListBox.CheckedIndices))
 					if(mouseIndex != item)
 						checkedListBox.SetItemChecked(item, false);
 			}
 			else
 			{
-				foreach(int item in checkedListBox.CheckedIndices)
+				foreach(int item in new ArrayList(checkedListBox.CheckedIndices))
 					checkedListBox.SetItemChecked(item, false);
 			}
 		}

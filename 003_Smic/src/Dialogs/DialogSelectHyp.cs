@@ -202,7 +202,8 @@ namespace Smic.Dialogs
 		{
 			if (!MultiSelection)
 			{
-				foreach (int i in checkedListBoxHypRef.CheckedIndices)
+				// A copy is walked, as Mono's live index list may not change while it is enumerated.
+				foreach (int i in new ArrayList(checkedListBoxHypRef.CheckedIndices))
 					checkedListBoxHypRef.SetItemChecked(i,false);
 			}
 		}

@@ -1069,7 +1069,7 @@ namespace Smic.FormGraphs
 				{
 					for(int j = 0; j < column.GetLength(1); j++)
 					{
-						_matrix[j, i] = Convert.ToInt32(column[0, j]);
+						_matrix[j, i] = Convert.ToSingle(column[0, j]);
 					}
 				}
 				i++;

@@ -129,7 +129,7 @@ namespace Smic.GraphAdaptators
 		/// <param name="data"></param>
 		private bool FromExcel(string[] data)
 		{
-			_project.HypothesisList.Add(new Hypothesis(data[0], data[1], data[2]));
+			_project.HypothesisList.Add(new Hypothesis(data[1], data[0], data[2]));
 			return true;
 		}
 		#endregion
