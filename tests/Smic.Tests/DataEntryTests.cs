@@ -17,12 +17,12 @@ namespace Smic.Tests
 {
 	public class DataEntryTests
 	{
-		private static object Call(object target, string method, params object[] arguments)
+		public static object Call(object target, string method, params object[] arguments)
 		{
 			return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
 		}
 
-		private static object Field(object target, string field)
+		public static object Field(object target, string field)
 		{
 			return target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 		}
@@ -40,9 +40,9 @@ namespace Smic.Tests
 		}
 
 		/// <summary>
-		/// Presses the grid's OK button; a message box it shows is closed, and its title returned.
+		/// Runs an action of the program; a message box it shows is closed, and its title returned.
 		/// </summary>
-		private static string Validate(FormGraphDataGrid form)
+		public static string CloseMessageBoxes(Action action)
 		{
 			string message = null;
 			Timer timer = new Timer();
@@ -57,9 +57,17 @@ namespace Smic.Tests
 					}
 			};
 			timer.Start();
-			Call(form, "buttonValidate_Click", form, EventArgs.Empty);
+			action();
 			timer.Stop();
 			return message;
+		}
+
+		/// <summary>
+		/// Presses the grid's OK button.
+		/// </summary>
+		private static string Validate(FormGraphDataGrid form)
+		{
+			return CloseMessageBoxes(() => Call(form, "buttonValidate_Click", form, EventArgs.Empty));
 		}
 
 		[Fact]

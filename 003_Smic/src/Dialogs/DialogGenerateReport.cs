@@ -1700,9 +1700,7 @@ namespace Smic.Dialogs
 		/// <param name="e"></param>
 		private void buttonConfHisto_Click(object sender, System.EventArgs e)
 		{
-			// Unlike the matrix and plan buttons, this one passes an adaptor instance instead of a
-			// type.
-			DialogConfiguration dialog = new DialogConfiguration(_project, _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHisto)));
+			DialogConfiguration dialog = new DialogConfiguration(_project, typeof(GraphAdaptatorHisto));
 			dialog.ShowDialog();
 		}
 
