@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Smic.ElementLists;
 using Smic.Elements;
@@ -13,15 +12,13 @@ namespace Smic.Tests
 {
 	public class ResultTests
 	{
-		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
 		/// <summary>
 		/// The bars of a histogram window, in their drawing order: text and first value.
 		/// </summary>
 		private static Tuple<string, float>[] Bars(FormGraph form)
 		{
 			object histogram = DataEntryTests.Field(form, "_histogram");
-			IList bars = (IList)histogram.GetType().GetField("_lst", Private).GetValue(histogram);
+			IList bars = (IList)DataEntryTests.Field(histogram, "_lst");
 			return bars.Cast<object>().Select(bar => Tuple.Create(
 				(string)bar.GetType().GetProperty("Text").GetValue(bar),
 				(float)bar.GetType().GetProperty("Item").GetValue(bar, new object[] { 0 }))).ToArray();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using Smic.Elements;
 using Smic.GraphAdaptators;
 using Xunit;
@@ -31,8 +30,7 @@ namespace Smic.Tests
 
 				// The list window's remove button hands the selected indices to the adaptator.
 				GraphAdaptator list = opened.GraphAdaptatorGetByType(typeof(GraphAdaptatorUserList));
-				list.GetType().GetMethod("ItemRemove", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(list, new object[] { new ArrayList { 0 } });
+				DataEntryTests.Call(list, "ItemRemove", new ArrayList { 0 });
 				Assert.Empty(opened.UserList);
 			}
 		}

@@ -40,11 +40,19 @@ namespace Smic.FormGraphs
 
 		protected Button AddButton(string text, EventHandler click)
 		{
+			return AddButton(panelButtons, text, click);
+		}
+
+		/// <summary>
+		/// A button sized to its text, added to a window's button bar.
+		/// </summary>
+		internal static Button AddButton(Control panel, string text, EventHandler click)
+		{
 			Button button = new Button();
 			button.AutoSize = true;
 			button.Text = text;
 			button.Click += click;
-			panelButtons.Controls.Add(button);
+			panel.Controls.Add(button);
 			return button;
 		}
 

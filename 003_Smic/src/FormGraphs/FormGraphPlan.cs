@@ -38,23 +38,14 @@ namespace Smic.FormGraphs
 			this.panelButtons = new FlowLayoutPanel();
 			this.panelButtons.Dock = DockStyle.Top;
 			this.panelButtons.AutoSize = true;
-			AddButton(XmlLabelHandler.GetMsg("ToolTip.Property"), new EventHandler(this.buttonProperty_Click));
-			AddButton(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.VP"), new EventHandler(this.buttonVP_Click));
-			AddButton(XmlLabelHandler.GetMsg("ToolTip.ToClipboard"), new EventHandler(this.buttonClipboard_Click));
-			AddButton(XmlLabelHandler.GetMsg("ToolTip.ToWord"), new EventHandler(this.buttonWord_Click));
+			FormGraphList.AddButton(panelButtons, XmlLabelHandler.GetMsg("ToolTip.Property"), new EventHandler(this.buttonProperty_Click));
+			FormGraphList.AddButton(panelButtons, XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.VP"), new EventHandler(this.buttonVP_Click));
+			FormGraphList.AddButton(panelButtons, XmlLabelHandler.GetMsg("ToolTip.ToClipboard"), new EventHandler(this.buttonClipboard_Click));
+			FormGraphList.AddButton(panelButtons, XmlLabelHandler.GetMsg("ToolTip.ToWord"), new EventHandler(this.buttonWord_Click));
 			this.ClientSize = new Size(600, 480);
 			this.Controls.Add(this.panelPlan);
 			this.Controls.Add(this.panelButtons);
 			this.panelPlan.BringToFront();
-		}
-
-		private void AddButton(string text, EventHandler click)
-		{
-			Button button = new Button();
-			button.AutoSize = true;
-			button.Text = text;
-			button.Click += click;
-			panelButtons.Controls.Add(button);
 		}
 
 		public PlanPropertyDelegate PropertyDelegate
