@@ -76,7 +76,8 @@ namespace ExcelDocumentEditor
             int posX = 0;
             int posY = 0;
             // Each pass walks a diagonal from (posX, posY), stepping column and row together
-            // inside the 128x128 area. The first non-null cell found stops the outer loop.
+            // inside the 128x128 area. The first non-null cell found, or the area's edge, stops the
+            // outer loop.
             do
             {
                 int x = posX, y = posY;
@@ -95,7 +96,7 @@ namespace ExcelDocumentEditor
 
                 posY++;
             }
-            while (patternTopLeftX == -1);
+            while (patternTopLeftX == -1 && posY < width);
 
             // Get top-right corner
             posY = 0;
@@ -117,7 +118,7 @@ namespace ExcelDocumentEditor
 
                 posX++;
             }
-            while (patternTopLeftX == -1);
+            while (patternTopLeftX == -1 && posX < height);
 
             // Get Top-left Y
             while (patternTopLeftY >= 0

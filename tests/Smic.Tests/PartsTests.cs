@@ -89,6 +89,24 @@ namespace Smic.Tests
 		}
 
 		[Fact]
+		public void ExcelEditorFindsATableThatStartsRightOfItsFirstRow()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+			File.WriteAllLines(file, new string[] { "\tH1\tH2" });
+			ExcelDocumentEditor.DocumentEditor reader = new ExcelDocumentEditor.DocumentEditor();
+			reader.Open(false, file);
+			Rectangle zone = Rectangle.Empty;
+			// The search used to walk on forever when no cell lay on or below the diagonal.
+			Assert.True(System.Threading.Tasks.Task.Run(() => zone = reader.GetPossibleRectangle()).Wait(TimeSpan.FromSeconds(30)));
+			object[,] table = reader.ImportFromExcel(zone.X, zone.Y, zone.Right + 1, zone.Bottom + 1);
+			reader.Close();
+			File.Delete(file);
+
+			Assert.Equal("H1", table[0, 0]);
+			Assert.Equal("H2", table[1, 0]);
+		}
+
+		[Fact]
 		public void ExcelEditorFailsToOpenAMissingFile()
 		{
 			ExcelDocumentEditor.DocumentEditor editor = new ExcelDocumentEditor.DocumentEditor();
