@@ -1,4 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using Smic.Elements;
+using Smic.GraphAdaptators;
 using Smic.Matrix;
 using Xunit;
 
@@ -60,6 +66,46 @@ namespace Smic.Tests
 			Assert.Equal(experts[0, 0], experts[2, 0], 4);
 			Assert.Equal(experts[0, 1], experts[2, 1], 4);
 			Assert.NotEqual(experts[0, 0], experts[1, 0], 2);
+		}
+
+		/// <summary>
+		/// Each expert's point on the map of the most contrasted solutions, by label.
+		/// </summary>
+		private static Dictionary<string, PointF> ContrastedExpertPoints(string firstGroup, string secondGroup, Action<Project> check)
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = new Project(window);
+				project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
+				project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+				project.ExpertList.Add(ProjectFileTests.CoherentExpert(project, "A", firstGroup, new float[] { 0.3f, 0.2f, 0.1f, 0.4f }));
+				project.ExpertList.Add(ProjectFileTests.CoherentExpert(project, "B", secondGroup, new float[] { 0.1f, 0.3f, 0.4f, 0.2f }));
+				project.ComputeAllForTest();
+				check(project);
+
+				GraphAdaptatorPlanMaxAFC map = (GraphAdaptatorPlanMaxAFC)project.GraphAdaptatorGetByType(typeof(GraphAdaptatorPlanMaxAFC));
+				map.ShowFormGraph = false;
+				map.TypeSel = TypeSelection.Expert;
+				map.Map = new Hashtable { { "Expert A", true }, { "Expert B", true } };
+				map.UpdateData();
+				IEnumerable labels = (IEnumerable)DataEntryTests.Field(map.FormGraph, "_labels");
+				return labels.Cast<Graphic2DText>().Where(label => char.IsLetter(label.Text[0]))
+					.ToDictionary(label => label.Text, label => label.PointPosition);
+			}
+		}
+
+		[Fact]
+		public void ContrastedSolutionsMapLabelsEachExpertsPointWhateverTheGroupOrder()
+		{
+			// One group keeps the columns in list order; with two, the group table walks "Academia" first.
+			Dictionary<string, PointF> oneGroup = ContrastedExpertPoints("All", "All", project => { });
+			Dictionary<string, PointF> twoGroups = ContrastedExpertPoints("Industry", "Academia",
+				project => Assert.Equal("Academia", project.GroupExpertsHashTable.Keys.Cast<string>().First()));
+
+			Assert.NotEqual(oneGroup["A"], oneGroup["B"]);
+			Assert.Equal(oneGroup["A"], twoGroups["A"]);
+			Assert.Equal(oneGroup["B"], twoGroups["B"]);
 		}
 	}
 }

@@ -32,34 +32,23 @@ namespace Smic.GraphAdaptators
 
 			if (_typeSelection == TypeSelection.Expert)
 			{
-				// In expert mode experts are walked group by group and no group validity check is
-				// applied, so column order can differ from the list order FillLabelList uses for
-				// labels.
-				IDictionaryEnumerator iDictionaryEnumerator = _project.GroupExpertsHashTable.GetEnumerator();
-				GroupExperts groupExperts;
+				foreach (Expert expert in _project.ExpertList)
+					if (expert.IsFullExpert())
+					{
+						rowNo=0;
 
-				while (iDictionaryEnumerator.MoveNext())
-				{
-					groupExperts = (GroupExperts) iDictionaryEnumerator.Value;
-	
-					foreach (Expert expert in groupExperts)
-						if (expert.IsFullExpert())
+						if ((bool) _map[expert.LongLabel])
 						{
-							rowNo=0;
-
-							if ((bool) _map[expert.LongLabel])
+							foreach (Scenario scenario in _project.ScenarioList)
 							{
-								foreach (Scenario scenario in _project.ScenarioList)
-								{
-									matrix[rowNo,columnNo] = GetProba(expert.MatrixSimplexeResults,expert.RowsNameListSimplexe,scenario.NameScenario());
-									rowNo++;
-								}
-							
-								columnNo++;
+								matrix[rowNo,columnNo] = GetProba(expert.MatrixSimplexeResults,expert.RowsNameListSimplexe,scenario.NameScenario());
+								rowNo++;
 							}
-
+							
+							columnNo++;
 						}
-				}
+
+					}
 			}
 			else
 			{
