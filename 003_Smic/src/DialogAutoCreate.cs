@@ -117,6 +117,8 @@ namespace Smic
 				string s = i.ToString();
 				f = new global::Smic.Elements.Expert(_project, "exp"+s+"("+g.GroupName+")", XmlLabelHandler.GetMsg("Expert")+" "+i.ToString()+" ("+g.GroupName+")", g.GroupName, "");
 				_list.Add(f);
+				g.Add(f);
+				_project.AllExpertsGroup.Add(f);
 			}
             
 			//maj pour les experts
@@ -380,8 +382,7 @@ namespace Smic
 		}
 
 		/// <summary>
-		/// Removes the name from the combo box only. The hashtable entry remains, so the name still
-		/// counts toward the twelve-group limit and blocks reuse.
+		/// Removes the group from the combo box and from the project's group table.
 		/// </summary>
 		private void buttonDelete_Click(object sender, System.EventArgs e)
 		{
@@ -392,6 +393,7 @@ namespace Smic
 			{
 				//supprimer le groupe
 				comboBoxGroup.Items.Remove(key);
+				_project.GroupExpertsHashTable.Remove(key);
 				comboBoxGroup.Text="";
 			}
 		}

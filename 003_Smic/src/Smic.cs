@@ -487,6 +487,7 @@ namespace Smic
 			menuItemFollow.Enabled           = false;
 			treeViewNavigation.Enabled		 = false;
 			menuItemFileClose.Enabled		 = false;
+			menuItemTest.Enabled			 = false;
 			buttonEscapeSimulation.Visible	 = false;
 			toolBarButtonFilePrint.Enabled   = false;
 			toolBarButtonFileNew.Enabled     = true;
@@ -873,6 +874,7 @@ namespace Smic
 			menuItemFollow.Enabled           = true;
 			treeViewNavigation.Enabled		 = true;
 			menuItemFileClose.Enabled		 = true;
+			menuItemTest.Enabled			 = true;
 			toolBarButtonFileNew.Enabled     = false;
 			toolBarButtonFileOpen.Enabled    = false;
 			menuItemFileNew.Enabled			 = false;
@@ -1159,7 +1161,8 @@ namespace Smic
 		
 		private void menuItemFileQuit_Click(object sender, EventArgs e)
 		{
-			Close();
+			if (AskForQuit())
+				Close();
 		}
 		
 		private void menuItemFileCut_Click(object sender, EventArgs e)
@@ -1179,7 +1182,7 @@ namespace Smic
 		
 		private void menuItemFileDel_Click(object sender, EventArgs e)
 		{
-			SendKeys.Send("");
+			SendKeys.Send("{DEL}");
 		}
 		
 		private void menuItemFileSelectAll_Click(object sender, EventArgs e)
@@ -1926,21 +1929,25 @@ namespace Smic
 			// 
 			this.menuItemFileCut.Index = 1;
 			this.menuItemFileCut.Text = "Co&uper";
+			this.menuItemFileCut.Click += new System.EventHandler(this.menuItemFileCut_Click);
 			// 
 			// menuItemFileCopy
 			// 
 			this.menuItemFileCopy.Index = 2;
 			this.menuItemFileCopy.Text = "&Copier";
+			this.menuItemFileCopy.Click += new System.EventHandler(this.menuItemFileCopy_Click);
 			// 
 			// menuItemFilePaste
 			// 
 			this.menuItemFilePaste.Index = 3;
 			this.menuItemFilePaste.Text = "Co&ller";
+			this.menuItemFilePaste.Click += new System.EventHandler(this.menuItemFilePaste_Click);
 			// 
 			// menuItemFileDelete
 			// 
 			this.menuItemFileDelete.Index = 4;
 			this.menuItemFileDelete.Text = "&Supprimer";
+			this.menuItemFileDelete.Click += new System.EventHandler(this.menuItemFileDel_Click);
 			// 
 			// menuItemEditionSeparator1
 			// 
@@ -1951,6 +1958,7 @@ namespace Smic
 			// 
 			this.menuItemFileSelectAll.Index = 6;
 			this.menuItemFileSelectAll.Text = "Sélectionner &tout";
+			this.menuItemFileSelectAll.Click += new System.EventHandler(this.menuItemFileSelectAll_Click);
 			// 
 			// menuItemView
 			// 

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Smic.ElementLists;
 using Smic.Elements;
 using Smic.FormGraphs;
 using Smic.GraphAdaptators;
@@ -84,10 +85,13 @@ namespace Smic.Tests
 
 				// Rows read from Excel by the two list windows.
 				Call(hypotheses, "FromExcel", new object[] { new string[] { "Sun", "H3", "" } });
+				Assert.Equal(3, first.ProbaVector.Height);
+				Assert.Equal(8, project.ScenarioList.Count);
 				Assert.True((bool)Call(experts, "FromExcel", new object[] { new string[] { "Carol Hill", "C", "West", "Farmer", "", "", "", "c@example.org", "", "2" } }));
 
 				Assert.Equal(3, project.ExpertList.Count);
-				Assert.NotNull(project.GroupExpertsHashTable["West"]);
+				Assert.Single((GroupExperts)project.GroupExpertsHashTable["West"]);
+				Assert.Equal(3, project.AllExpertsGroup.Count);
 				Assert.Equal("Farmer", ((Expert)project.ExpertList[2]).Profession);
 				Assert.Equal("c@example.org", ((Expert)project.ExpertList[2]).EMail);
 				Assert.Equal("H3", project.HypothesisList[2].ShortLabel);
@@ -112,7 +116,7 @@ namespace Smic.Tests
 		}
 
 		[Fact]
-		public void MovingAnExpertDownSwapsItWithTheNextOne()
+		public void MovingAnExpertOrAHypothesisDownSwapsItWithTheNextOneAndTheHypothesisKeepsItsProbabilities()
 		{
 			ProgramTests.ProvideDataFiles();
 			using (global::Smic.Smic window = new global::Smic.Smic())
@@ -122,6 +126,68 @@ namespace Smic.Tests
 
 				Assert.Equal("B", project.ExpertList[0].ShortLabel);
 				Assert.Equal("A", project.ExpertList[1].ShortLabel);
+
+				Expert expert = (Expert)project.ExpertList[0];
+				float rain = expert.ProbaVector[0], windGivenRain = expert.MatrixP[1, 0], rainGivenNoWind = expert.MatrixPb[0, 1];
+				float scenarioRainOnly = expert.ProbaScenarios[1];
+				Call(project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHypothesisList)), "ItemMove", 0, 1);
+
+				Assert.Equal("Rain", project.HypothesisList[1].LongLabel);
+				Assert.Equal(rain, expert.ProbaVector[1]);
+				Assert.Equal(rain, expert.MatrixP[1, 1]);
+				Assert.Equal(windGivenRain, expert.MatrixP[0, 1]);
+				Assert.Equal(rainGivenNoWind, expert.MatrixPb[1, 0]);
+				// Scenario "10" (rain, no wind) is now "01".
+				Assert.Equal(scenarioRainOnly, expert.ProbaScenarios[2], 3);
+			}
+		}
+
+		[Fact]
+		public void ExpertsAddedThroughTheDialogMakeTheAllExpertsResultsAndTheirGridOpensTheResultsMenu()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = new Project(window);
+				project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
+				project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+				project.BuildScenarios();
+				float[] joint = { 0.3f, 0.2f, 0.1f, 0.4f };
+				foreach (string name in new string[] { "A", "B", "Spare" })
+				{
+					Dialogs.DialogExpert dialog = new Dialogs.DialogExpert(project);
+					((TextBox)Field(dialog, "textBoxShortLabel")).Text = name;
+					((TextBox)Field(dialog, "textBoxLongLabel")).Text = "Expert " + name;
+					((TextBox)Field(dialog, "textBoxGroup")).Text = "Group " + name;
+					Call(dialog, "buttonCreate_Click", dialog, EventArgs.Empty);
+					((ComboBox)Field(dialog, "comboBoxGroup")).SelectedItem = "Group " + name;
+					// A group with no expert can be deleted, and then leaves the project.
+					if (name == "Spare")
+						Call(dialog, "buttonDelete_Click", dialog, EventArgs.Empty);
+					else
+					{
+						Call(dialog, "ApplyChanges");
+						Expert added = (Expert)project.ExpertList[project.ExpertList.Count - 1];
+						Expert model = ProjectFileTests.CoherentExpert(project, name, "", joint);
+						added.ProbaVector = model.ProbaVector;
+						added.MatrixP = model.MatrixP;
+						added.MatrixPb = model.MatrixPb;
+					}
+				}
+				Assert.False(project.GroupExpertsHashTable.ContainsKey("Group Spare"));
+				project.ComputeResultsForExpert((Expert)project.ExpertList[0]);
+				Assert.False(window.MenuResults.Enabled);
+
+				// The second expert's simple probability of rain is typed in its grid.
+				((Expert)project.ExpertList[1]).ProbaVector[0] = 0.2f;
+				FormGraphDataGrid form = OpenGrid(project, typeof(GraphAdaptatorDataGridProbaVector), 1);
+				((DataTable)Field(form, "_dataTable")).Rows[0][1] = 0.5;
+				Assert.Null(Validate(form));
+
+				Assert.True(window.MenuResults.Enabled);
+				Assert.Equal(2, project.AllExpertsGroup.Count);
+				for (int s = 0; s < 4; s++)
+					Assert.Equal(joint[s], project.AllExpertsGroup.ProbaScenarios[s], 0.01f);
 			}
 		}
 

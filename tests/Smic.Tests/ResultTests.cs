@@ -44,14 +44,15 @@ namespace Smic.Tests
 			{
 				Project project = ProjectFileTests.SmallProject(window);
 				Expert first = (Expert)project.ExpertList[0], second = (Expert)project.ExpertList[1];
-				first.ProbaVector[0] = 0.7f;
-				second.ProbaVector[0] = 0.1f;
+				// Level bounds are inclusive: 0.8 is level 4 and 0.6 level 3.
+				first.ProbaVector[0] = 0.8f;
+				second.ProbaVector[0] = 0.6f;
 				// Rain if Wind: the first expert's equals his simple probability (neutral level).
 				first.MatrixP[0, 1] = first.ProbaVector[0];
 				second.MatrixP[0, 1] = 0.9f;
 
 				GraphAdaptator simple = Histogram(project, typeof(GraphAdaptatorHistoBrutProbaSimple), 0, 0);
-				Assert.Equal(new float[] { 50, 0, 0, 50, 0 }, Bars(simple.FormGraph).Select(bar => bar.Item2));
+				Assert.Equal(new float[] { 0, 0, 50, 50, 0 }, Bars(simple.FormGraph).Select(bar => bar.Item2));
 				GraphAdaptator realised = Histogram(project, typeof(GraphAdaptatorHistoBrutProbaCondR), 0, 1);
 				Assert.Equal(new float[] { 0, 0, 0, 0, 50, 50 }, Bars(realised.FormGraph).Select(bar => bar.Item2));
 
@@ -60,10 +61,32 @@ namespace Smic.Tests
 				DataEntryTests.Call(simple.FormGraph, "toolBarHisto_ButtonClick", sort, new ToolBarButtonClickEventArgs(sort));
 				Tuple<string, float>[] bars = Bars(simple.FormGraph);
 				Assert.Equal(new float[] { 50, 50, 0, 0, 0 }, bars.Select(bar => bar.Item2));
-				Assert.StartsWith("1 - ", bars[0].Item1);
+				Assert.StartsWith("3 - ", bars[0].Item1);
 				Assert.StartsWith("4 - ", bars[1].Item1);
 				DataEntryTests.Call(simple.FormGraph, "toolBarHisto_ButtonClick", sort, new ToolBarButtonClickEventArgs(sort));
 				Assert.Equal(new float[] { 0, 0, 0, 50, 50 }, Bars(simple.FormGraph).Select(bar => bar.Item2));
+			}
+		}
+
+		[Fact]
+		public void SensitivityHistogramDrawsAgainAfterAnExpertWhoseDataAreIncomplete()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = ProjectFileTests.SmallProject(window);
+				project.ExpertList.Add(new Expert(project, "C", "Expert C", "South", ""));
+				GraphAdaptator sensitivity = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHistoSensibilityAnalysis));
+				sensitivity.ShowFormGraph = false;
+				((IExpertData)sensitivity).TypeSel = TypeSelection.Expert;
+				foreach (int expert in new int[] { 2, 0 })
+				{
+					((IExpertData)sensitivity).IdExpert = expert;
+					sensitivity.UpdateData();
+				}
+
+				Assert.Equal(2, Bars(sensitivity.FormGraph).Length);
+				Assert.Contains("(A)", sensitivity.FormGraph.Text);
 			}
 		}
 

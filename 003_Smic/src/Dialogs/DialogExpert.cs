@@ -255,6 +255,7 @@ namespace Smic.Dialogs
 				_newExpertMatrixPb = null;
 				
 				_project.AddExpertToGroup(((Expert) _project.ExpertList[lastExpert]));
+				_project.AllExpertsGroup.Add(_project.ExpertList[lastExpert]);
 
 				// Results are computed only for the new expert here; a modified expert is not
 				// recomputed by this method.
@@ -806,6 +807,7 @@ namespace Smic.Dialogs
 			}
 			else
 				comboBoxGroup.Items.Remove(key);
+			_project.GroupExpertsHashTable.Remove(key);
 
 			// Clears the selection so SelectedIndex returns to -1 and IsValidData requires a new
 			// choice.

@@ -459,6 +459,8 @@ namespace Smic.FormGraphs
 						{
 							Expert currentExpert = (Expert) _project.ExpertList[((IIdExpert) _adaptator).IdExpert];
 							_project.ComputeResultsForExpert(currentExpert);
+							if(_project.ExpertList.IsValidForResults())
+								((Smic)_project.ParentForm).ActivateMenuResult();
 						}
 					}
 				}

@@ -215,11 +215,11 @@ namespace Smic.GraphAdaptators
 				status = 1;
 			else if (proba > 0.2f && proba <= 0.4f)
 				status = 2;
-			else if (proba > 0.4 && proba <= 0.6)
+			else if (proba > 0.4f && proba <= 0.6f)
 				status = 3;
-			else if (proba > 0.6 && proba <= 0.8)
+			else if (proba > 0.6f && proba <= 0.8f)
 				status = 4;
-			else if (proba > 0.8 && proba <= 1.0)
+			else if (proba > 0.8f && proba <= 1.0f)
 				status = 5;
 
 			return status;
@@ -242,11 +242,11 @@ namespace Smic.GraphAdaptators
 					status = 1;
 				else if (proba > 0.2f && proba <= 0.4f)
 					status = 2;
-				else if (proba > 0.4 && proba <= 0.6)
+				else if (proba > 0.4f && proba <= 0.6f)
 					status = 3;
-				else if (proba > 0.6 && proba <= 0.8)
+				else if (proba > 0.6f && proba <= 0.8f)
 					status = 4;
-				else if (proba > 0.8 && proba <= 1.0)
+				else if (proba > 0.8f && proba <= 1.0f)
 					status = 5;
 				return status;
 			}

@@ -258,14 +258,12 @@ namespace Smic.GraphAdaptators
 			{								
 				string groupName = data[2];
 							
-				_project.ExpertList.Add(new Expert(_project, data[1], data[0], data[7], data[6], data[5], data[4], data[3], data[8], data[2], Int32.Parse(data[9])));			
+				Expert expert = new Expert(_project, data[1], data[0], data[7], data[6], data[5], data[4], data[3], data[8], data[2], Int32.Parse(data[9]));
+				_project.ExpertList.Add(expert);
 				// A group named in the row is created if it does not exist yet, so imported
 				// experts always have their group.
-				if(_project.GroupExpertsHashTable[data[2]] == null)
-				{
-					GroupExperts newGroupExp = new GroupExperts(_project,data[2]);
-					_project.GroupExpertsHashTable.Add(data[2],newGroupExp);
-				}
+				_project.AddExpertToGroup(expert);
+				_project.AllExpertsGroup.Add(expert);
 			}
 			catch
 			{

@@ -34,6 +34,7 @@ namespace Smic.GraphAdaptators
 		protected override void  ComputeAndDrawGraph()
 		{
             VectorProbabilities nss = null;
+            _isValidElasticityMatrix = true;
 
             string[] creaClass = new string[_project.HypothesisList.Count];
 
@@ -76,8 +77,6 @@ namespace Smic.GraphAdaptators
                     _isValidElasticityMatrix = false;
 			}
 
-            // _isValidElasticityMatrix is never reset to true, so after one incomplete selection
-            // this instance stops drawing even when a later selection is complete.
             if (_isValidElasticityMatrix)
             {
                 FormGraphHisto fh = (FormGraphHisto)FormGraphObject();

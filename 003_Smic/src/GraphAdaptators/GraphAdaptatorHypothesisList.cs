@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Smic.Elements;
+using Smic.Matrix;
 using Smic.FormGraphs;
 
 namespace Smic.GraphAdaptators
@@ -90,6 +91,33 @@ namespace Smic.GraphAdaptators
 			Element temp3 = temp2;
 			_project.HypothesisList[to] = temp1;
 			_project.HypothesisList[from] = temp3;
+
+			// Each expert's estimates follow the hypotheses: the two entries of the vector and the
+			// two rows and columns of both conditional matrices are swapped too.
+			float value;
+			foreach (Expert expert in _project.ExpertList)
+			{
+				value = expert.ProbaVector[from];
+				expert.ProbaVector[from] = expert.ProbaVector[to];
+				expert.ProbaVector[to] = value;
+				foreach (MatrixProbabilities matrix in new MatrixProbabilities[] { expert.MatrixP, expert.MatrixPb })
+				{
+					for (int k = 0; k < matrix.Width; k++)
+					{
+						value = matrix[from, k];
+						matrix[from, k] = matrix[to, k];
+						matrix[to, k] = value;
+					}
+					for (int k = 0; k < matrix.Height; k++)
+					{
+						value = matrix[k, from];
+						matrix[k, from] = matrix[k, to];
+						matrix[k, to] = value;
+					}
+				}
+			}
+			_project.BuildScenarios();
+			_project.ComputeResults();
         }
 
 		/// <summary>
@@ -130,6 +158,10 @@ namespace Smic.GraphAdaptators
 		private bool FromExcel(string[] data)
 		{
 			_project.HypothesisList.Add(new Hypothesis(data[1], data[0], data[2]));
+			// The experts' data, scenarios and results grow as after an add through the dialog.
+			_project.UpdateBrutData();
+			_project.BuildScenarios();
+			_project.ComputeResults();
 			return true;
 		}
 		#endregion
