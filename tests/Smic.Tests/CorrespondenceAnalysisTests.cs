@@ -76,9 +76,7 @@ namespace Smic.Tests
 			ProgramTests.ProvideDataFiles();
 			using (global::Smic.Smic window = new global::Smic.Smic())
 			{
-				Project project = new Project(window);
-				project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
-				project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+				Project project = ProjectFileTests.TwoHypotheses(window);
 				project.ExpertList.Add(ProjectFileTests.CoherentExpert(project, "A", firstGroup, new float[] { 0.3f, 0.2f, 0.1f, 0.4f }));
 				project.ExpertList.Add(ProjectFileTests.CoherentExpert(project, "B", secondGroup, new float[] { 0.1f, 0.3f, 0.4f, 0.2f }));
 				project.ComputeAllForTest();

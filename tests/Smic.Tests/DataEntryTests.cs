@@ -148,9 +148,7 @@ namespace Smic.Tests
 			ProgramTests.ProvideDataFiles();
 			using (global::Smic.Smic window = new global::Smic.Smic())
 			{
-				Project project = new Project(window);
-				project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
-				project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+				Project project = ProjectFileTests.TwoHypotheses(window);
 				project.BuildScenarios();
 				float[] joint = { 0.3f, 0.2f, 0.1f, 0.4f };
 				foreach (string name in new string[] { "A", "B", "Spare" })

@@ -46,14 +46,23 @@ namespace Smic.Tests
 		}
 
 		/// <summary>
+		/// A new project with the hypotheses Rain and Wind.
+		/// </summary>
+		public static Project TwoHypotheses(global::Smic.Smic window)
+		{
+			Project project = new Project(window);
+			project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
+			project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+			return project;
+		}
+
+		/// <summary>
 		/// Two hypotheses, two experts in two groups, computed as an opened project is.
 		/// </summary>
 		public static Project SmallProject(global::Smic.Smic window)
 		{
-			Project project = new Project(window);
+			Project project = TwoHypotheses(window);
 			project.ProjectName = "Demo";
-			project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
-			project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
 			project.ExpertList.Add(CoherentExpert(project, "A", "North", new float[] { 0.3f, 0.2f, 0.1f, 0.4f }));
 			Expert second = CoherentExpert(project, "B", "South", new float[] { 0.1f, 0.3f, 0.4f, 0.2f });
 			second.Weight = 3;

@@ -121,9 +121,7 @@ namespace Smic.Tests
 			ProgramTests.ProvideDataFiles();
 			using (global::Smic.Smic window = new global::Smic.Smic())
 			{
-				Project project = new Project(window);
-				project.HypothesisList.Add(new Hypothesis("H1", "Rain", ""));
-				project.HypothesisList.Add(new Hypothesis("H2", "Wind", ""));
+				Project project = ProjectFileTests.TwoHypotheses(window);
 				Expert expert = ProjectFileTests.CoherentExpert(project, "A", "North", new float[] { 0.25f, 0.15f, 0.35f, 0.25f });
 				expert.MatrixP[0, 1] = 0.5f;
 				project.ExpertList.Add(expert);
