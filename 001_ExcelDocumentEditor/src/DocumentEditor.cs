@@ -162,12 +162,12 @@ namespace ExcelDocumentEditor
                 i++;
             }
 
-            // If no empty cell is found within the cap, the end falls back to 1.
+            // If no empty cell is found within the cap, the end is the cap.
             if (patternBottomRightY == -1)
-                patternBottomRightY = 1;
+                patternBottomRightY = patternMaxY;
 
             if (patternBottomRightX == -1)
-                patternBottomRightX = 1;
+                patternBottomRightX = patternMaxX;
 
             // The size is the exclusive end minus the start, minus one more.
             return new Rectangle(patternTopLeftX, patternTopLeftY,
@@ -243,16 +243,17 @@ namespace ExcelDocumentEditor
         {
             try
             {
-                // If Close throws, Quit is skipped and the error is swallowed, so the application
-                // can remain running.
+                // Excel quits even when there is no workbook to close or closing it fails.
                 _workBook.Close(System.Reflection.Missing.Value,
                         System.Reflection.Missing.Value,
                         System.Reflection.Missing.Value);
-
-                _excelApp.Quit();
             }
             catch
             { }
+            finally
+            {
+                _excelApp.Quit();
+            }
         }
 
         /// <summary>
@@ -444,8 +445,9 @@ namespace ExcelDocumentEditor
             // While the number is inferior to 26
             while (n > 0)
             {
-                // Convert it to 'AA...ZZ'
-                columnName = Convert.ToString(Convert.ToChar(64 + n % 26)) + columnName;
+                // Convert it to 'AA...ZZ', then 'AAA...': each further letter counts from 1
+                n--;
+                columnName = Convert.ToString(Convert.ToChar(65 + n % 26)) + columnName;
                 n /= 26;
             }
 

@@ -35,17 +35,17 @@ namespace WordDocumentEditor
             object miss             = System.Reflection.Missing.Value;
             //On l'ouvre,
             WordDoc = WordApp.Documents.Open2002(ref oFileName,
-                                          ref miss,
                                           ref confirmConversion,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
-                                          ref miss,
                                           ref readOnly,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
+                                          ref miss,
                                           ref miss,
                                           ref miss,
                                           ref miss);
@@ -537,7 +537,7 @@ namespace WordDocumentEditor
         /// </summary>
         public void SetLandscape()
         {
-            object breakType = WdSectionStart.wdSectionContinuous;
+            object breakType = WdBreakType.wdSectionBreakContinuous;
             object start = WordApp.Selection.Start;
 
             WordApp.ActiveDocument.Range(ref start, ref start).InsertBreak(ref breakType);
@@ -552,7 +552,7 @@ namespace WordDocumentEditor
         /// </summary>
         public void SetPortrait()
         {
-            object breakType = WdSectionStart.wdSectionContinuous;
+            object breakType = WdBreakType.wdSectionBreakContinuous;
             object start = WordApp.Selection.Start;
 
             WordApp.ActiveDocument.Range(ref start, ref start).InsertBreak(ref breakType);
@@ -667,7 +667,8 @@ namespace WordDocumentEditor
                 {
                     for (int i = 0; i < width; i++)
                     {
-                        table[i, j] = listView.Items[j].SubItems[i].Text;
+                        // An item may have fewer sub-items than there are columns: the rest stay empty.
+                        table[i, j] = i < listView.Items[j].SubItems.Count ? listView.Items[j].SubItems[i].Text : "";
                     }
                 }
 
@@ -777,8 +778,14 @@ namespace WordDocumentEditor
             float heightInCm;
 
             //pour les dpi semble t il a nouveau "float" marche mieux dans ce context
-            float dpiX          = System.Drawing.Graphics.FromHwnd(new System.Windows.Forms.Panel().Handle).DpiX;
-            float dpiY          = System.Drawing.Graphics.FromHwnd(new System.Windows.Forms.Panel().Handle).DpiY;
+            float dpiX;
+            float dpiY;
+            using (System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel())
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(panel.Handle))
+            {
+                dpiX = graphics.DpiX;
+                dpiY = graphics.DpiY;
+            }
 
             //Margins settings dans word
             float diffLeftRight = WordApp.PointsToCentimeters(WordApp.ActiveDocument.PageSetup.LeftMargin + WordApp.ActiveDocument.PageSetup.RightMargin);

@@ -24,8 +24,7 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdFieldType { wdFieldEmpty }
 	public enum WdUnits { wdCharacter, wdLine, wdStory, wdCell }
 	public enum WdMovementType { wdMove, wdExtend }
-	public enum WdBreakType { wdSectionBreakNextPage = 2, wdPageBreak = 7 }
-	public enum WdSectionStart { wdSectionContinuous }
+	public enum WdBreakType { wdSectionBreakNextPage = 2, wdSectionBreakContinuous = 3, wdPageBreak = 7 }
 	public enum WdOrientation { wdOrientPortrait, wdOrientLandscape }
 	public enum WdUnderline { wdUnderlineNone, wdUnderlineSingle }
 	public enum WdDefaultTableBehavior { wdWord9TableBehavior }
@@ -297,6 +296,8 @@ namespace Microsoft.Office.Interop.Word
 
 		public void InsertBreak(ref object type)
 		{
+			if (!Enum.IsDefined(typeof(WdBreakType), Convert.ToInt32(type)))
+				throw new ArgumentException("No break of type " + type);
 			Paragraph pageBreak = new Paragraph(null, "");
 			pageBreak.Mark = Convert.ToInt32(type) == (int)WdBreakType.wdPageBreak ? "[page break]" : "[section break]";
 			InsertBlock(pageBreak);

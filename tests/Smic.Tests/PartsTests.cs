@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using HotZones;
 using SmicQP;
 using Xunit;
@@ -127,12 +128,21 @@ namespace Smic.Tests
 			editor.SetBulleting(false);
 			editor.ExportWordTable(new string[] { "A", "B" }, new string[,] { { "a1" }, { "b1" } }, null, null);
 			editor.Paste();
+			// A list item may have fewer sub-items than the list has columns.
+			ListView list = new ListView();
+			list.Columns.Add("Name");
+			list.Columns.Add("Mail");
+			list.Items.Add("c1");
+			editor.WriteListView(list, null, null);
+			editor.SetLandscape();
+			editor.SetPortrait();
 			editor.SaveAs(file);
 			editor.CloseWithoutSaving();
 			string[] lines = File.ReadAllLines(file);
 			File.Delete(file);
 
-			Assert.Equal(new string[] { "[Lips Heading 1] Title", "[Lips Block Text] * point", "| A | B |", "| a1 | b1 |", "[Lips Block Text] ", "[picture]", "[Lips Block Text] " }, lines);
+			Assert.Equal(new string[] { "[Lips Heading 1] Title", "[Lips Block Text] * point", "| A | B |", "| a1 | b1 |", "[Lips Block Text] ", "[picture]",
+				"| Name | Mail |", "| c1 |  |", "[Lips Block Text] ", "[section break]", "[section break]", "[Lips Block Text] " }, lines);
 		}
 
 		[Fact]
