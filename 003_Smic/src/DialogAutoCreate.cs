@@ -109,13 +109,17 @@ namespace Smic
 					MessageBox.Show(XmlLabelHandler.GetMsg("Error"), XmlLabelHandler.GetMsg("Error"));
 			}
 			global::Smic.Elements.Expert f;
-			// Creates experts numbered from 1 up to the spinner value (0 to 20). With 3 and group
-			// "A" the short labels are exp1(A), exp2(A) and exp3(A), so a second apply on the same
-			// group repeats the same labels.
+			// Creates as many experts as the spinner value (0 to 20), numbered from 1 and skipping
+			// the numbers already taken. With 3 and group "A" the short labels are exp1(A), exp2(A)
+			// and exp3(A); a second apply of 2 on the same group adds exp4(A) and exp5(A).
+			int number = 0;
 			for(int i = 1; i <= (int)numericUpDown.Value; i++)
 			{
-				string s = i.ToString();
-				f = new global::Smic.Elements.Expert(_project, "exp"+s+"("+g.GroupName+")", XmlLabelHandler.GetMsg("Expert")+" "+i.ToString()+" ("+g.GroupName+")", g.GroupName, "");
+				do
+					number++;
+				while (_list["exp"+number+"("+g.GroupName+")"] != -1);
+				string s = number.ToString();
+				f = new global::Smic.Elements.Expert(_project, "exp"+s+"("+g.GroupName+")", XmlLabelHandler.GetMsg("Expert")+" "+s+" ("+g.GroupName+")", g.GroupName, "");
 				_list.Add(f);
 				g.Add(f);
 				_project.AllExpertsGroup.Add(f);
@@ -353,9 +357,8 @@ namespace Smic
 
 		private void buttonCreate_Click(object sender, System.EventArgs e)
 		{
-			// Rejects an empty name. Trim never returns a single space, so whitespace-only names
-			// pass this test.
-			if((textBoxGroup.Text=="")||(textBoxGroup.Text.Trim()==" "))
+			// Rejects an empty name, or one made only of whitespace.
+			if((textBoxGroup.Text=="")||(textBoxGroup.Text.Trim()==""))
 				MessageBox.Show(XmlLabelHandler.GetMsg("DialogElement.LabelGroupError"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);		
 			else if (_project.GroupExpertsHashTable.ContainsKey(textBoxGroup.Text))
 				MessageBox.Show(XmlLabelHandler.GetMsg("DialogElement.SameGroupError"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);		

@@ -141,6 +141,8 @@ namespace Smic {
       _totalScenarios = GetTotalScenarios();
 
       if (varList.Count == 0 || _hypothesisList.Count == 0) {
+        // No hypothesis left: no scenario either.
+        _scenarioList.Clear();
         return;
       }
 
@@ -478,6 +480,7 @@ namespace Smic {
         adaptator.UpdateData();
         adaptator.IsOpen = false;
       }
+      dc.Dispose();
     }
 
     /// <summary>

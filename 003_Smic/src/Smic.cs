@@ -457,7 +457,12 @@ namespace Smic
 			{
 				DialogResult cflt =ConfirmationAsk();
 				if ( cflt == DialogResult.Yes)
+				{
 					FileSaveProject();
+					// A cancelled or failed save keeps the project open.
+					if (Project.HasChanged)
+						return false;
+				}
 				else if (cflt == DialogResult.Cancel)
 					return false;
 			}
@@ -911,7 +916,12 @@ namespace Smic
 				{
 					DialogResult cflt = ConfirmationAsk();
 					if ( cflt == DialogResult.Yes)
+					{
 						FileSaveProject();
+						// A cancelled or failed save keeps the current project.
+						if (Project.HasChanged)
+							return _project;
+					}
 					else if (cflt == DialogResult.Cancel)
 						return _project;
 				}
@@ -996,7 +1006,12 @@ namespace Smic
 						{
 							DialogResult cflt = ConfirmationAsk();
 							if ( cflt == DialogResult.Yes)
+							{
 								FileSaveProject();
+								// A cancelled or failed save keeps the current project.
+								if (Project.HasChanged)
+									return;
+							}
 							else if (cflt == DialogResult.Cancel)
 								return;
 						}
@@ -2480,15 +2495,26 @@ namespace Smic
 				//créé un nouveau projet
 				Project project = new Project(this);
 				_project = project;
+				// The windows and counts of an earlier import go with the project it made.
+				CloseAllWindows();
+				_nbHyp = 0;
+				_nbExpertsCreated = 0;
+				_cptGroup = 1;
 				//à remplir
 				string sLine = "";
-				while (sLine != null)
+				try
 				{
-					sLine = objReader.ReadLine();
-					if (sLine != null)
-						GetAction(objReader, sLine);
+					while (sLine != null)
+					{
+						sLine = objReader.ReadLine();
+						if (sLine != null)
+							GetAction(objReader, sLine);
+					}
 				}
-				objReader.Close();
+				finally
+				{
+					objReader.Close();
+				}
 			}
 			else
 				return;

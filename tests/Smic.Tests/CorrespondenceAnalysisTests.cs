@@ -93,6 +93,48 @@ namespace Smic.Tests
 			}
 		}
 
+		private static Dictionary<string, PointF> LabelPoints(GraphAdaptator map)
+		{
+			IEnumerable labels = (IEnumerable)DataEntryTests.Field(map.FormGraph, "_labels");
+			return labels.Cast<Graphic2DText>().ToDictionary(label => label.Text, label => label.PointPosition);
+		}
+
+		[Fact]
+		public void MapWithAHiddenScenarioKeepsEveryOtherPointAndItsEigenvalueGridGoesToWord()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = ProjectFileTests.SmallProject(window);
+				GraphAdaptatorPlanAFC map = (GraphAdaptatorPlanAFC)project.GraphAdaptatorGetByType(typeof(GraphAdaptatorPlanAFC));
+				map.ShowFormGraph = false;
+				map.TypeSel = TypeSelection.Expert;
+				map.Map = new Hashtable { { "Expert A", true }, { "Expert B", true } };
+				map.UpdateData();
+				Dictionary<string, PointF> all = LabelPoints(map);
+				Hashtable scenarios = new Hashtable();
+				foreach (Scenario scenario in project.ScenarioList)
+					scenarios[scenario.NameScenario()] = scenario != project.ScenarioList[0];
+				map.UpdateScenarioView(scenarios);
+				Dictionary<string, PointF> shown = LabelPoints(map);
+
+				Assert.Equal(all.Count - 1, shown.Count);
+				foreach (KeyValuePair<string, PointF> label in shown)
+					Assert.Equal(all[label.Key], label.Value);
+
+				// A map of one expert has one eigenvalue, fewer than the hypotheses.
+				GraphAdaptatorDataGridVPInertie grid = new GraphAdaptatorDataGridVPInertie(project);
+				grid.ShowFormGraph = false;
+				grid.EigenValues = new VectorDefault(1);
+				grid.EigenValues[0] = 0.2f;
+				grid.UpdateData();
+				WordDocumentEditor.DocumentEditor word = new WordDocumentEditor.DocumentEditor();
+				word.LoadTemplate("Smic.dot", false);
+				grid.FormGraph.SendToWord(word);
+				word.CloseWithoutSaving();
+			}
+		}
+
 		[Fact]
 		public void ContrastedSolutionsMapLabelsEachExpertsPointWhateverTheGroupOrder()
 		{

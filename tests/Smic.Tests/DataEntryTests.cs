@@ -190,6 +190,25 @@ namespace Smic.Tests
 		}
 
 		[Fact]
+		public void ExpertsGeneratedTwiceForAGroupEachGetANewLabel()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = ProjectFileTests.SmallProject(window);
+				DialogAutoCreate dialog = new DialogAutoCreate(project, project.ExpertList, typeof(Expert), "experts", "e", "Expert");
+				((ComboBox)Field(dialog, "comboBoxGroup")).SelectedItem = "North";
+				((NumericUpDown)Field(dialog, "numericUpDown")).Value = 2;
+				Call(dialog, "Apply");
+				Call(dialog, "Apply");
+
+				Assert.Equal(new string[] { "A", "B", "exp1(North)", "exp2(North)", "exp3(North)", "exp4(North)" },
+					project.ExpertList.Cast<Expert>().Select(expert => expert.ShortLabel));
+				Assert.Equal(5, ((GroupExperts)project.GroupExpertsHashTable["North"]).Count);
+			}
+		}
+
+		[Fact]
 		public void ProbabilityGridRefusesAValueAboveOneAndStoresAValidOneInTheExpert()
 		{
 			ProgramTests.ProvideDataFiles();

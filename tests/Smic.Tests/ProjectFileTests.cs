@@ -1,8 +1,10 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Smic.Elements;
 using Smic.Matrix;
 using Xunit;
@@ -105,6 +107,35 @@ namespace Smic.Tests
 				// The expert's inputs came from these scenario probabilities.
 				Assert.Equal(0.3f, ((Expert)opened.ExpertList[0]).ProbaScenarios[0], 2);
 				Assert.Equal(0.4f, ((Expert)opened.ExpertList[0]).ProbaScenarios[3], 2);
+			}
+		}
+
+		[Fact]
+		public void ClosingAChangedProjectKeepsItWhenItsSaveIsCancelled()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = SmallProject(window);
+				typeof(global::Smic.Smic).GetField("_project", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, project);
+				Project.HasChanged = true;
+				// Yes to saving it, then Cancel in the Save As dialog.
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+						if (open is Dialogs.DialogConfirmation)
+							open.DialogResult = DialogResult.Yes;
+						else if (open.GetType().FullName.Contains("CommonDialog+DialogForm"))
+							open.DialogResult = DialogResult.Cancel;
+				};
+				timer.Start();
+				bool closed = window.FileCloseCurrentProject();
+				timer.Stop();
+
+				Assert.False(closed);
+				Assert.Same(project, DataEntryTests.Field(window, "_project"));
 			}
 		}
 

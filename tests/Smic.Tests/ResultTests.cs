@@ -1,11 +1,13 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Smic.ElementLists;
 using Smic.Elements;
 using Smic.FormGraphs;
 using Smic.GraphAdaptators;
+using Smic.Matrix;
 using Xunit;
 
 namespace Smic.Tests
@@ -24,11 +26,12 @@ namespace Smic.Tests
 				(float)bar.GetType().GetProperty("Item").GetValue(bar, new object[] { 0 }))).ToArray();
 		}
 
-		private static GraphAdaptator Histogram(Project project, Type type, int hypothesis, int reference)
+		private static GraphAdaptator Histogram(Project project, Type type, int hypothesis, int reference, string group = null)
 		{
 			GraphAdaptator histogram = project.GraphAdaptatorGetByType(type);
 			histogram.ShowFormGraph = false;
-			((IHypData)histogram).AllExperts = true;
+			((IHypData)histogram).AllExperts = group == null;
+			((IHypData)histogram).GroupName = group;
 			((IHypData)histogram).HypothesisSelected = project.HypothesisList.Get(hypothesis);
 			if (histogram is IHypRefData)
 				((IHypRefData)histogram).HypothesisRef = project.HypothesisList.Get(reference);
@@ -69,7 +72,7 @@ namespace Smic.Tests
 		}
 
 		[Fact]
-		public void SensitivityHistogramDrawsAgainAfterAnExpertWhoseDataAreIncomplete()
+		public void SensitivityHistogramAndElasticityGridDrawAgainAfterAnExpertWhoseDataAreIncomplete()
 		{
 			ProgramTests.ProvideDataFiles();
 			using (global::Smic.Smic window = new global::Smic.Smic())
@@ -77,16 +80,87 @@ namespace Smic.Tests
 				Project project = ProjectFileTests.SmallProject(window);
 				project.ExpertList.Add(new Expert(project, "C", "Expert C", "South", ""));
 				GraphAdaptator sensitivity = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHistoSensibilityAnalysis));
-				sensitivity.ShowFormGraph = false;
-				((IExpertData)sensitivity).TypeSel = TypeSelection.Expert;
-				foreach (int expert in new int[] { 2, 0 })
+				GraphAdaptator elasticity = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridMatrixElasticity));
+				foreach (GraphAdaptator adaptator in new GraphAdaptator[] { sensitivity, elasticity })
 				{
-					((IExpertData)sensitivity).IdExpert = expert;
-					sensitivity.UpdateData();
+					adaptator.ShowFormGraph = false;
+					((IExpertData)adaptator).TypeSel = TypeSelection.Expert;
+					foreach (int expert in new int[] { 2, 0 })
+					{
+						((IExpertData)adaptator).IdExpert = expert;
+						adaptator.UpdateData();
+					}
+					Assert.Contains("(A)", adaptator.FormGraph.Text);
 				}
 
 				Assert.Equal(2, Bars(sensitivity.FormGraph).Length);
-				Assert.Contains("(A)", sensitivity.FormGraph.Text);
+				Assert.NotNull(DataEntryTests.Field(elasticity.FormGraph, "_matrix"));
+			}
+		}
+
+		[Fact]
+		public void GroupsWithoutACompleteExpertCountNoOneAndLeaveTheOtherResultsWhole()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				Project project = ProjectFileTests.SmallProject(window);
+				// A group whose only expert has no data yet, and ten groups with no expert: thirteen in all.
+				Expert incomplete = new Expert(project, "C", "Expert C", "West", "");
+				incomplete.ProbaVector = new VectorProbabilities(project, 2);
+				incomplete.MatrixP = new MatrixProbabilities(project, 2);
+				incomplete.MatrixPb = new MatrixProbabilities(project, 2);
+				project.ExpertList.Add(incomplete);
+				project.AddExpertToGroup(incomplete);
+				for (int g = 1; g <= 10; g++)
+					project.GroupExpertsHashTable.Add("Empty " + g, new GroupExperts(project, "Empty " + g));
+
+				foreach (Type type in new Type[] { typeof(GraphAdaptatorHistoBrutProbaSimple), typeof(GraphAdaptatorHistoBrutProbaCondR), typeof(GraphAdaptatorHistoBrutProbaCondNR) })
+					Assert.All(Bars(Histogram(project, type, 0, 1, "Empty 1").FormGraph), bar => Assert.Equal(0f, bar.Item2));
+
+				// All experts: a named column for each group with results, and one for all experts.
+				GraphAdaptator scenarios = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridProbaScenarios));
+				scenarios.ShowFormGraph = false;
+				((IExpertData)scenarios).TypeSel = TypeSelection.All;
+				scenarios.UpdateData();
+				Assert.Equal(3, ((MatrixDefault)DataEntryTests.Field(scenarios.FormGraph, "_matrix")).Width);
+
+				// The raw curves have a curve per group, and all of them are drawn into Word.
+				GraphAdaptator curves = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorRawProbabilitiesCurve));
+				curves.ShowFormGraph = false;
+				((IHypData)curves).HypothesisSelected = project.HypothesisList.Get(0);
+				curves.UpdateData();
+				WordDocumentEditor.DocumentEditor word = new WordDocumentEditor.DocumentEditor();
+				word.LoadTemplate("Smic.dot", false);
+				curves.FormGraph.SendToWord(word);
+				word.CloseWithoutSaving();
+			}
+		}
+
+		[Fact]
+		public void DisplaySettingsOfCurvesHistogramsAndMapsHoldForTheNextProject()
+		{
+			ProgramTests.ProvideDataFiles();
+			using (global::Smic.Smic window = new global::Smic.Smic())
+			{
+				new Project(window);
+				Font curves = GraphAdaptatorCurves.Font, maps = GraphAdaptatorPlan.Font, chosen = new Font("Arial", 11);
+				GraphAdaptatorCurves.Font = chosen;
+				GraphAdaptatorPlan.Font = chosen;
+				GraphAdaptatorHisto.ShowGrid = false;
+				try
+				{
+					new Project(window);
+					Assert.Same(chosen, GraphAdaptatorCurves.Font);
+					Assert.Same(chosen, GraphAdaptatorPlan.Font);
+					Assert.False(GraphAdaptatorHisto.ShowGrid);
+				}
+				finally
+				{
+					GraphAdaptatorCurves.Font = curves;
+					GraphAdaptatorPlan.Font = maps;
+					GraphAdaptatorHisto.ShowGrid = true;
+				}
 			}
 		}
 

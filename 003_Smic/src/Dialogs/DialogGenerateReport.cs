@@ -914,15 +914,17 @@ namespace Smic.Dialogs
 				GroupExperts groupOfExperts = (GroupExperts) enumerator.Value;
 				wordEditor.SetTextStyle("Lips Heading 2");
 				wordEditor.WriteLn(groupOfExperts.GroupName);
+				// The paste methods read _idExpert and _expertsGroupName instead of taking
+				// parameters. The group's name is set even when it has no expert, for its synthesis.
+				_expertsGroupName = groupOfExperts.GroupName;
 
 				foreach (Expert expert in groupOfExperts)
 				{
-					// The paste methods read _idExpert and _expertsGroupName instead of taking
-					// parameters. Both must be set before WriteDataFromXml runs for this expert.
+					// _idExpert must be set before WriteDataFromXml runs for this expert.
 					_idExpert = _project.ExpertList.GetByLongLabel(expert.LongLabel);					
-					_expertsGroupName = groupOfExperts.GroupName;
 
-					if (this.checkBoxResultExpertDetail.Checked)
+					// An expert whose probabilities are incomplete has no results to show.
+					if (this.checkBoxResultExpertDetail.Checked && expert.IsFullExpert())
 					{
 						wordEditor.SetTextStyle("Lips Heading 3");
 						wordEditor.WriteLn(expert.ShortLabel + " (" + expert.LongLabel + ")");
@@ -932,8 +934,8 @@ namespace Smic.Dialogs
 				}
 				// A group synthesis is written when the group has more than one expert, or when no
 				// per-expert sections were written. A single-expert group in detail mode already
-				// shows its only expert.
-				if (groupOfExperts.Count > 1 || !checkBoxResultExpertDetail.Checked)
+				// shows its only expert, and a group with no complete expert has no results.
+				if ((groupOfExperts.Count > 1 || !checkBoxResultExpertDetail.Checked) && groupOfExperts.IsValidForResults())
 				{
 					wordEditor.SetTextStyle("Lips Heading 3");
 					wordEditor.WriteLn("Synthèse du groupe : " + _expertsGroupName);
@@ -1591,24 +1593,34 @@ namespace Smic.Dialogs
                 openWord = checkBoxCloseWord.Checked;
 			
            
-            DocumentEditor wordEditor = _project.CreateWordDocument(openWord);
+            // The report is written on its own thread: an error there is shown here, since no
+            // caller can catch it.
+            try
+            {
+                DocumentEditor wordEditor = _project.CreateWordDocument(openWord);
 
-			this.WriteTitle(wordEditor);
-			this.WriteFirstPage(wordEditor);
-			this.WriteTOC(wordEditor);
-			this.WriteUsers(wordEditor);
-            this.WriteData(wordEditor);
-            this.WriteSynthese(wordEditor);
-            // The table is refreshed after all headings are written so its entries cover the full
-            // document.
-            wordEditor.UpdateTOC();
-            wordEditor.SaveAs(_filename);
+                this.WriteTitle(wordEditor);
+                this.WriteFirstPage(wordEditor);
+                this.WriteTOC(wordEditor);
+                this.WriteUsers(wordEditor);
+                this.WriteData(wordEditor);
+                this.WriteSynthese(wordEditor);
+                // The table is refreshed after all headings are written so its entries cover the full
+                // document.
+                wordEditor.UpdateTOC();
+                wordEditor.SaveAs(_filename);
 
-            // Printing happens after the save, so the printed report matches the saved file.
-            if (_printFlag)
-                 wordEditor.Print();
-            MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"),
-                           XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                // Printing happens after the save, so the printed report matches the saved file.
+                if (_printFlag)
+                     wordEditor.Print();
+                MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"),
+                               XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception generalException)
+            {
+                MessageBox.Show(XmlLabelHandler.GetMsg("Error.Word") + "\r\n" + generalException.Message,
+                    XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 

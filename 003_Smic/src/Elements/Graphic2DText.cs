@@ -125,6 +125,7 @@ namespace Smic.Elements
 			_backColor = elt._backColor;
 			_selectColor = elt._selectColor;
 			_angles = (ArrayList)elt._angles.Clone();
+			_visible = elt._visible;
 		}
 
 		/// <summary>

@@ -236,7 +236,7 @@ namespace Smic.FormGraphs
 											  Color.Black, Color.LimeGreen, Color.Magenta, Color.Maroon, Color.Pink, Color.LightSlateGray};
 
 				// This table is indexed in parallel with _colorLinesArray, so both need the same
-				// length. Twelve entries means a thirteenth curve overruns the index.
+				// length. From the thirteenth curve on, the colours start again.
 				Color[] _colorPointsArray = {Color.Pink, Color.LightSkyBlue, Color.LightYellow, Color.LightGreen, Color.LightGoldenrodYellow, Color.Violet,
 											   Color.Black, Color.Green, Color.Red, Color.Maroon, Color.Pink, Color.LightSlateGray};
 
@@ -366,8 +366,8 @@ namespace Smic.FormGraphs
 				{
 					// Overwrites any colour stored on the curve. The colour depends only on list
 					// position.
-					c.ColorLine = _colorLinesArray[k];
-					c.ColorPoint = _colorPointsArray[k++];
+					c.ColorLine = _colorLinesArray[k % _colorLinesArray.Length];
+					c.ColorPoint = _colorPointsArray[k++ % _colorPointsArray.Length];
 					PaintCurve(g, font, c, Xcoords, drawingBound);
 				}
 			}
@@ -388,7 +388,7 @@ namespace Smic.FormGraphs
 				foreach (Curve curve in _lst)
 				{
 					float legendSize = g.MeasureString(curve.Text, font, legendBound.Width).Height;
-					g.DrawLine(new Pen(colorLinesArray[j++]),
+					g.DrawLine(new Pen(colorLinesArray[j++ % colorLinesArray.Length]),
 						new PointF (legendBound.Left + 10, y + distancePoint + 16),
 						new PointF (legendBound.Left + 40, y + distancePoint + 16));
 
@@ -602,7 +602,7 @@ namespace Smic.FormGraphs
 		private CurveClicStringDelegate _clicStringDelegate;
 		private CurvePropertyDelegate _propertyDelegate;
 		private CurveList _curveList = new CurveList();
-		private System.Collections.ArrayList _stringLabelList;
+		private System.Collections.ArrayList _stringLabelList = new System.Collections.ArrayList();
         private int _nbVal = 0;
         private bool _antiAliasing = true;
 		private string _copyright = "";
@@ -953,6 +953,7 @@ namespace Smic.FormGraphs
 			g.Dispose();
 			
 			SendToClipboard(mf.GetHenhmetafile(), 14); // CF_ENHMETAFILE
+			panel.Dispose();
 		}
 
 		private void ExportToWord(DocumentEditor wordEditor)
@@ -988,6 +989,7 @@ namespace Smic.FormGraphs
 			wordEditor.Paste();
 			wordEditor.NewLine();
 			h.Dispose();
+			mf.Dispose();
 			g.ReleaseHdc(hdc);
 			g.Dispose();
 		}
@@ -1023,6 +1025,7 @@ namespace Smic.FormGraphs
 				graphicsPanel.Refresh();
 				
 			}
+			g.Dispose();
 		}
 
 		private void PaintPanel(Graphics g, Font font, Font titleFont)
@@ -1067,8 +1070,6 @@ namespace Smic.FormGraphs
 
 			_curveList.Paint(g, font, boundBo, heightLegend, heightTitle,
 				_xLabel, _yLabel, heightCurveSpace, heightText);
-			
-			g.Dispose();
 		}
 		
 		private void SelectHypoBeforeDialog ()

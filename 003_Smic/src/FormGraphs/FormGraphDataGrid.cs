@@ -832,15 +832,17 @@ namespace Smic.FormGraphs
 			_firstCol = 0;
 			_firstRow = 0;
 			if(_adaptator.GetType().ToString() != "Smic.GraphAdaptators.GraphAdaptatorDataGridProbaScenarios"
-				&& _adaptator.GetType().ToString() != "Smic.GraphAdaptators.GraphAdaptatorDataGridSimplexResult")
+				&& _adaptator.GetType().ToString() != "Smic.GraphAdaptators.GraphAdaptatorDataGridSimplexResult"
+				&& _adaptator.GetType().ToString() != "Smic.GraphAdaptators.GraphAdaptatorDataGridVPInertie")
 			{
 				_lastCol = _project.HypothesisList.Count - 1;
 				_lastRow = _project.HypothesisList.Count - 1;
 			}
 			else
 			{
+				// The inertia grid has a row per eigenvalue.
 				if(_adaptator.GetType().ToString() == "Smic.GraphAdaptators.GraphAdaptatorDataGridVPInertie")
-					_lastRow = _project.ExpertList.Count - 1;
+					_lastRow = _rowsNameList.Count - 1;
 				else
 					_lastRow = _project.ScenarioList.Count - 1;
 			}
@@ -850,6 +852,9 @@ namespace Smic.FormGraphs
 			// parts is the number of parts needed to put the table into the sheet
 			Size associatedSize = DrawTable(g, _rowsNameList, _colsNameList);
 			parts = ScaleNbParts(associatedSize, docEditor);
+			g.Dispose();
+			mf.Dispose();
+			panel.Dispose();
 
 			// Get max rows to export and max cols to export
 			int maxRows = ScaleMaxRows(parts);
@@ -971,9 +976,15 @@ namespace Smic.FormGraphs
 			{
 				docEditor.LoadTemplate(_project.Template, false);
 			}
-			SendToWord(docEditor);
-			docEditor.Print();
-			docEditor.CloseWithoutSaving();
+			try
+			{
+				SendToWord(docEditor);
+				docEditor.Print();
+			}
+			finally
+			{
+				docEditor.CloseWithoutSaving();
+			}
 		}
 		#endregion
 
@@ -981,6 +992,7 @@ namespace Smic.FormGraphs
 		public void ImportFromExcel()
 		{
 			this.Cursor = Cursors.WaitCursor;
+			ExcelDocumentEditor.DocumentEditor docEditor = null;
 			try
 			{
 				OpenFileDialog ofd = new OpenFileDialog();
@@ -999,7 +1011,7 @@ namespace Smic.FormGraphs
 					
 					// Opening
 					int importedMaxRows = 0;
-					ExcelDocumentEditor.DocumentEditor docEditor = new ExcelDocumentEditor.DocumentEditor();
+					docEditor = new ExcelDocumentEditor.DocumentEditor();
 					DialogExcelFilePropertiesColumned dialogFileProperties = new DialogExcelFilePropertiesColumned();
 					docEditor.Open(false, ofd.FileName);
 					Rectangle rec = docEditor.GetPossibleRectangle();
@@ -1049,7 +1061,6 @@ namespace Smic.FormGraphs
 						_adaptator.UpdateData();
 						Close();
 					}
-					docEditor.Close();
 				}
 			}
 			catch(Exception e)
@@ -1058,6 +1069,9 @@ namespace Smic.FormGraphs
 			}
 			finally
 			{
+				// Excel is closed whether the import worked or not.
+				if(docEditor != null)
+					docEditor.Close();
 				this.Cursor = Cursors.Default;
 			}
 		}
@@ -1627,7 +1641,11 @@ namespace Smic.FormGraphs
 			IntPtr windowHandle;
 			windowHandle = panel.Handle;
 			if(!Win32.OpenClipboard(windowHandle))
+			{
+				panel.Dispose();
+				mf.Dispose();
 				return;
+			}
 			Win32.EmptyClipboard();
 
 			//we need to create an enhanced metafile and pass its handle as the lpData parameter.
@@ -1802,7 +1820,7 @@ namespace Smic.FormGraphs
 				Font font = GraphAdaptatorDataGrid.Font;
 				for(int i = 0; i < dataTable.Rows.Count; i++)
 				{
-					for(int j = 1 + FirstCol; j < (LastCol + 1); j++)  // j been the col index : j = 1because the scenario names colname is in col 0
+					for(int j = 1 + FirstCol; j <= (LastCol + 1); j++)  // j been the col index : j = 1because the scenario names colname is in col 0
 						if(dataTable.Rows[i].ItemArray[j].ToString() != "_")
 							if(maxWidth < (int)g.MeasureString(dataTable.Rows[i].ItemArray[j].ToString(), font).Width + 6)
 								maxWidth = (int)g.MeasureString(dataTable.Rows[i].ItemArray[j].ToString(), font).Width + 6;

@@ -537,6 +537,7 @@ namespace Smic.FormGraphs
 					if(index >= _nbVal || index < 0)
 					{
 						System.Diagnostics.Debug.WriteLine("L'index de la donnée à traiter doit être valide !");
+						Sort.Order = tmp;
 						return;
 					}
 					_sortIndex = index;
@@ -1148,6 +1149,7 @@ namespace Smic.FormGraphs
 			g.Dispose();
 			// 14 is the enhanced-metafile clipboard format.
 			SendToClipboard(data.GetHenhmetafile(), 14);
+			panel.Dispose();
 		}
 
 		private void CutGDI(DocumentEditor wordEditor, Bitmap src, int height)
@@ -1193,6 +1195,7 @@ namespace Smic.FormGraphs
 				cut.Height = (nbCopied > nbBars ? newSrcHeight : nbCopied*barHeight + (nbCopied-1)*_histogram.Space) + _histogram.Space/2 + 1;
 			}
 			dst.Dispose();
+			dstMetaFile.Dispose();
 			dstGraphics.ReleaseHdc(hdcImage);
 			dstGraphics.Dispose();
 		}
@@ -1247,8 +1250,6 @@ namespace Smic.FormGraphs
 			format.Alignment = StringAlignment.Center;
 			g.DrawString(Text, _fontTitle, Brushes.Black, new Rectangle(4, 0, graphicsPanel.Width, bound.Top), format);
 			_histogram.Paint(g, font, workingBound, captionBound, _histoAdaptator);
-			// This disposes the Graphics passed in, including the one from PaintEventArgs.
-			g.Dispose();
 		}
 
 		private void UpdateGraphicSize()
@@ -1274,7 +1275,9 @@ namespace Smic.FormGraphs
 			{
 				_histogram.CalcSpace(g, _font, height);
 				graphicsPanel.Refresh();
-			}return;
+			}
+			g.Dispose();
+			return;
 		}
 
 		private void graphicsPanel_SizeChanged(object sender, System.EventArgs e)

@@ -8,27 +8,21 @@ namespace Smic.GraphAdaptators
 	/// </summary>
 	public abstract class GraphAdaptatorCurves : GraphAdaptator 
 	{
-		// All kind of graphs want the same parameters (display gradient, ...).
-		protected static bool _showLabels; 
-		protected static bool _showShadows;         
-		protected static bool _showGradients;       
-		protected static bool _showGrid;
-		protected static bool _highQualityRendering;
+		// All kind of graphs want the same parameters (display gradient, ...), with these defaults
+		// until the user changes them.
+		protected static bool _showLabels           = true;
+		protected static bool _showShadows          = true;
+		protected static bool _showGradients        = true;
+		protected static bool _showGrid             = true;
+		protected static bool _highQualityRendering = true;
 		/// <summary>
 		/// This static field hides the base instance Font, so code that reaches the object through
 		/// GraphAdaptator reads the other font.
 		/// </summary>
-		protected static Font _font;
+		protected static Font _font                 = new Font("Arial", 8);
 
 		public GraphAdaptatorCurves(Project project) : base(project) 
 		{
-			// Initialize default parameters.
-			_showLabels	         = true;
-			_showShadows         = true;
-			_showGradients       = true;
-			_showGrid            = true;
-			_highQualityRendering = true;
-			_font                = new Font("Arial", 8);
 		}
 
 		public override FormGraph FormGraphObject() 

@@ -144,6 +144,7 @@ namespace Smic.GraphAdaptators
 		//***** Dumping in Word from new easy DataMethod *****//
 		public override void SendToWord(DocumentEditor wordEditor) 
 		{
+			FormGraph formGraph = _formGraph;
 			if (_formGraph == null)	
 			{
 				_formGraph = new FormGraphDataGrid(_project,this);
@@ -152,10 +153,13 @@ namespace Smic.GraphAdaptators
 			}
 			_formGraph.SendToWord(wordEditor);   
 
-			// The form is always closed after export here, even when it was the user's open
-			// window.
-			_formGraph.Close();
-			_formGraph = null;
+			// Only a form made for this export is closed; the user's open window stays, as in
+			// the clipboard variant.
+			if (formGraph == null)
+			{
+				_formGraph.Close();
+				_formGraph = null;
+			}
 		}
 	
 		//this method is called for sending BILAN matrice on clipboard or more generaly

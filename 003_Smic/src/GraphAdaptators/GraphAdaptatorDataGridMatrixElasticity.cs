@@ -61,6 +61,7 @@ namespace Smic.GraphAdaptators
 			// Stays null when the selection is not complete; the draw step below is skipped in
 			// that case.
 			MatrixDefault matrix = null; 
+			_isValidElastictyMatrix = true;
 
 			if(_typeEval == TypeSelection.Expert) 
 			{

@@ -108,14 +108,14 @@ namespace Smic.GraphAdaptators
 
 
 		/// <summary>
-		/// Rows are scenarios; columns are valid groups then all experts. Example: 3 groups with 2
-		/// valid gives 2 filled columns, the all-experts values in column 2, and column 3 left
-		/// unfilled.
+		/// Rows are scenarios; columns are valid groups then all experts, one per name of
+		/// CreateAllColNameList. Example: 3 groups with 2 valid gives 3 columns, the all-experts
+		/// values in column 2.
 		/// </summary>
 		private MatrixDefault CreateAllMatrix()
 		{					
 			MatrixDefault matrix = new MatrixDefault(_project.ScenarioList.Count, 
-				_project.GroupExpertsHashTable.Count + 1);
+				CreateAllColNameList().Count);
 
 			int j=0;
 			// Columns follow the table's key order; CreateAllColNameList walks Values, and both

@@ -13,15 +13,15 @@ namespace Smic.GraphAdaptators
 
 	public abstract class GraphAdaptatorHisto : GraphAdaptator //abstract class 
 	{
-		// options
-		protected static bool _showLabels;
-		protected static bool _showShadows;
-		protected static bool _showGradients;
-		protected static bool _showGrid;
-		protected static bool _highQualityRendering;
+		// options, shared by every histogram and kept until the user changes them
+		protected static bool _showLabels = true;   // draw histogram labels setting
+		protected static bool _showShadows = true;  // draw histogram shadows setting
+		protected static bool _showGradients = true; // draw histogram gradients setting
+		protected static bool _showGrid = true;       // draw histogram grid setting
+		protected static bool _highQualityRendering = true;//high quality rendering setting
 
 		// font
-		protected static Font _font;
+		protected static Font _font = new Font("Arial", 8);//font setting
 
 		/// <summary>
 		/// constructor
@@ -29,14 +29,6 @@ namespace Smic.GraphAdaptators
 		/// <param name="project"></param>
 		public GraphAdaptatorHisto(Project project) : base(project)
 		{
-			// These options are static, so building any histogram adaptator resets every
-			// histogram's settings to their defaults.
-			_showLabels = true;   // draw histogram labels setting
-			_showShadows = true;  // draw histogram shadows setting
-			_showGradients = true; // draw histogram gradients setting
-			_showGrid = true;       // draw histogram grid setting			
-			_highQualityRendering = true;//high quality rendering setting
-			_font = new Font("Arial", 8);//font setting
 		}
 
 		/// <summary>

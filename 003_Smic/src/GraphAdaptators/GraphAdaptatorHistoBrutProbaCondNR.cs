@@ -151,13 +151,12 @@ namespace Smic.GraphAdaptators
                         nbExpert++;
                     }
                 }
-                // An empty group or project makes nbExpertTotal zero, and the integer division
-                // below then throws.
                 nbExpertTotal = ((GroupExperts)(_project.GroupExpertsHashTable[_groupSelected])).Count;
             }
-            // Integer division truncates before the float return, e.g. 1 of 3 experts gives 33, so
-            // the six values can sum to less than 100.
-            return (nbExpert * 100 / nbExpertTotal);
+            // A group with no experts has none at any level; otherwise 1 of 3 experts gives 33.333.
+            if (nbExpertTotal == 0)
+                return 0;
+            return (nbExpert * 100f / nbExpertTotal);
         }
 
         public Hypothesis HypothesisSelected

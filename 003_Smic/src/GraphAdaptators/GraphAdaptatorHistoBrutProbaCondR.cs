@@ -148,13 +148,12 @@ namespace Smic.GraphAdaptators
                         nbExpert++;
                     }
                 }
-                // An empty selection makes nbExpertTotal zero, and the integer division below then
-                // throws.
                 nbExpertTotal = ((GroupExperts)(_project.GroupExpertsHashTable[_groupSelected])).Count;
             }
-            // Truncating integer division, e.g. 2 of 3 experts gives 66, so the totals can fall
-            // short of 100.
-            return (nbExpert * 100 / nbExpertTotal);
+            // A group with no experts has none at any level; otherwise 2 of 3 experts gives 66.667.
+            if (nbExpertTotal == 0)
+                return 0;
+            return (nbExpert * 100f / nbExpertTotal);
         }
 
         public Hypothesis HypothesisSelected

@@ -159,12 +159,13 @@ namespace Smic.GraphAdaptators
                         nbExpert++;
                     }
                 }
-                // Zero experts in the selection makes the division below throw.
                 nbExpertTotal = ((GroupExperts)(_project.GroupExpertsHashTable[_groupSelected])).Count;
             }
 
-            // Integer percentage truncated before conversion to float, e.g. 1 of 6 gives 16.
-            return nbExpert * 100 / nbExpertTotal;
+            // A group with no experts has none at any level; otherwise 1 of 6 gives 16.667.
+            if (nbExpertTotal == 0)
+                return 0;
+            return nbExpert * 100f / nbExpertTotal;
         }
 
         public Hypothesis HypothesisSelected

@@ -178,9 +178,8 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				// The second test is always true when the first is, so this returns -1 only for
-				// negative ids and does not check the upper bound.
-				if ((_idExpert < 0)&&(_idExpert<_project.ExpertList.Count))
+				// An id outside the expert list gives -1.
+				if ((_idExpert < 0)||(_idExpert>=_project.ExpertList.Count))
 					return -1;
 				else
 					return _idExpert;
@@ -195,7 +194,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if ((_idExpertGroup < 0)&&(_idExpertGroup<_project.GroupExpertsHashTable.Count))
+				if ((_idExpertGroup < 0)||(_idExpertGroup>=_project.GroupExpertsHashTable.Count))
 					return -1;
 				else
 					return _idExpertGroup;

@@ -81,12 +81,14 @@ namespace Smic.GraphAdaptators
 					}
 				}
 
-				for (int val=0; val<5; val++)
-				{
-					// Turns counts into percentages of the group size; example: 2 of 8 experts in
-					// class 3 gives 25. A group with Count 0 divides by zero and yields NaN.
-					_probas[line,val] = _probas[line,val] / ((GroupExperts)enumerator.Value).Count * 100;
-				}
+				// A group with no experts yet keeps its zeros.
+				if (((GroupExperts)enumerator.Value).Count > 0)
+					for (int val=0; val<5; val++)
+					{
+						// Turns counts into percentages of the group size; example: 2 of 8 experts
+						// in class 3 gives 25.
+						_probas[line,val] = _probas[line,val] / ((GroupExperts)enumerator.Value).Count * 100;
+					}
 				line++;
 				test_print();
 			}
@@ -146,7 +148,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if ((_idExpert < 0)&&(_idExpert<_project.ExpertList.Count))
+				if ((_idExpert < 0)||(_idExpert>=_project.ExpertList.Count))
 					return -1;
 				else
 					return _idExpert;
@@ -161,7 +163,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if ((_idExpertGroup < 0)&&(_idExpertGroup<_project.GroupExpertsHashTable.Count))
+				if ((_idExpertGroup < 0)||(_idExpertGroup>=_project.GroupExpertsHashTable.Count))
 					return -1;
 				else
 					return _idExpertGroup;

@@ -13,14 +13,15 @@ namespace Smic.GraphAdaptators
 		public GraphAdaptatorPlan(Project project) : base(project)
 		{
 			_percent = 1.0f;
-			_font = _project.DefaultFont;
+			if (_font == null)
+				_font = _project.DefaultFont;
 		}
 
 		protected 	String 	_title;
 		protected 	float 	_percent;
 		/// <summary>
-		/// Static and assigned in every constructor, so creating any map view resets the shared
-		/// font to the project default.
+		/// Static: the first map view sets it to the project default, and the user's choice then
+		/// holds for every map view.
 		/// </summary>
 		protected 	static Font  	_font;
 		protected bool _openInNewWindow = false;

@@ -176,9 +176,10 @@ namespace Smic.GraphAdaptators
 
 			CorrespondenceAnalysis afc = new CorrespondenceAnalysis(proximities);
 
-			// Row and column results are taken in the opposite roles from ComputeAndDrawGraph.
-			MatrixDefault eigenVectorsO  =  afc.MatrixColValues;
-			MatrixDefault eigenVectorsA  =  afc.MatrixRowValues;
+			// Row coordinates place scenarios and column coordinates place experts or groups, as in
+			// ComputeAndDrawGraph.
+			MatrixDefault eigenVectorsO  =  afc.MatrixRowValues;
+			MatrixDefault eigenVectorsA  =  afc.MatrixColValues;
 
 			_eigenValues        =  afc.EigenValues;
 
@@ -197,9 +198,9 @@ namespace Smic.GraphAdaptators
 					labelList.Add(((Scenario)_project.ScenarioList[i]).NameScenario(),
 						col1[i], col2[i], fillColor, borderColor);
 
-			// k counts only the shown scenarios, not all of them, so the expert or group points
-			// are read starting from that count.
-			int k = labelList.Count;
+			// Every scenario keeps its point, shown or not, so the expert or group points start
+			// after all of them.
+			int k = _project.ScenarioList.Count;
 
 			labelList = FillLabelList(col1,col2,k,labelList);
 

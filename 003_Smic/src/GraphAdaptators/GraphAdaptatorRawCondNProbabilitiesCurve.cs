@@ -83,8 +83,10 @@ namespace Smic.GraphAdaptators
 					}
 				}
 				
-				for(int n = 0; n < 6; ++n)
-					_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0F;
+				// A group with no experts yet keeps its zeros.
+				if (((GroupExperts)enumerator.Value).Count > 0)
+					for(int n = 0; n < 6; ++n)
+						_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0F;
 
 				GE_it ++;
 			}
@@ -182,7 +184,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if(_idExpert < 0 && _idExpert < _project.ExpertList.Count)
+				if(_idExpert < 0 || _idExpert >= _project.ExpertList.Count)
 					return -1;
 
 				return _idExpert;
@@ -197,7 +199,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if( _idExpertGroup < 0 && _idExpertGroup< _project.GroupExpertsHashTable.Count)
+				if( _idExpertGroup < 0 || _idExpertGroup >= _project.GroupExpertsHashTable.Count)
 					return -1;
 
 				return _idExpertGroup;

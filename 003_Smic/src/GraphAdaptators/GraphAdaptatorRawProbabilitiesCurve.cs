@@ -53,7 +53,7 @@ namespace Smic.GraphAdaptators
 
 		/// <summary>
 		/// Turns per-group counts into percentages of the group size. Example: 3 of 6 experts in
-		/// class 2 gives 50. Values outside 1 to 5 are dropped, and a group with Count 0 divides by
+		/// class 2 gives 50. Values outside 1 to 5 are dropped, and a group with Count 0 stays at
 		/// zero.
 		/// </summary>
 		private void getAllInformations()
@@ -82,8 +82,10 @@ namespace Smic.GraphAdaptators
 						}
 					}
 				}
-				for(int n = 0; n < 5; ++n)
-					_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0f;
+				// A group with no experts yet keeps its zeros.
+				if (((GroupExperts)enumerator.Value).Count > 0)
+					for(int n = 0; n < 5; ++n)
+						_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0f;
 
 				GE_it ++;
 			}
@@ -131,7 +133,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if(_idExpert < 0 && _idExpert < _project.ExpertList.Count)
+				if(_idExpert < 0 || _idExpert >= _project.ExpertList.Count)
 					return -1;
 
 				return _idExpert;
@@ -146,7 +148,7 @@ namespace Smic.GraphAdaptators
 		{
 			get
 			{
-				if( _idExpertGroup < 0 && _idExpertGroup< _project.GroupExpertsHashTable.Count)
+				if( _idExpertGroup < 0 || _idExpertGroup >= _project.GroupExpertsHashTable.Count)
 					return -1;
 
 				return _idExpertGroup;
