@@ -128,10 +128,7 @@ namespace Smic.Tests
 				grid.EigenValues = new VectorDefault(1);
 				grid.EigenValues[0] = 0.2f;
 				grid.UpdateData();
-				WordDocumentEditor.DocumentEditor word = new WordDocumentEditor.DocumentEditor();
-				word.LoadTemplate("Smic.dot", false);
-				grid.FormGraph.SendToWord(word);
-				word.CloseWithoutSaving();
+				ResultTests.SendToWord(grid.FormGraph);
 			}
 		}
 

@@ -26,6 +26,17 @@ namespace Smic.Tests
 				(float)bar.GetType().GetProperty("Item").GetValue(bar, new object[] { 0 }))).ToArray();
 		}
 
+		/// <summary>
+		/// Draws a result window into a new Word document, as its Send to Word button does.
+		/// </summary>
+		public static void SendToWord(FormGraph form)
+		{
+			WordDocumentEditor.DocumentEditor word = new WordDocumentEditor.DocumentEditor();
+			word.LoadTemplate("Smic.dot", false);
+			form.SendToWord(word);
+			word.CloseWithoutSaving();
+		}
+
 		private static GraphAdaptator Histogram(Project project, Type type, int hypothesis, int reference, string group = null)
 		{
 			GraphAdaptator histogram = project.GraphAdaptatorGetByType(type);
@@ -130,10 +141,7 @@ namespace Smic.Tests
 				curves.ShowFormGraph = false;
 				((IHypData)curves).HypothesisSelected = project.HypothesisList.Get(0);
 				curves.UpdateData();
-				WordDocumentEditor.DocumentEditor word = new WordDocumentEditor.DocumentEditor();
-				word.LoadTemplate("Smic.dot", false);
-				curves.FormGraph.SendToWord(word);
-				word.CloseWithoutSaving();
+				SendToWord(curves.FormGraph);
 			}
 		}
 
