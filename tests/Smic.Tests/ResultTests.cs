@@ -91,8 +91,9 @@ namespace Smic.Tests
 				Project project = ProjectFileTests.SmallProject(window);
 				project.ExpertList.Add(new Expert(project, "C", "Expert C", "South", ""));
 				GraphAdaptator sensitivity = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHistoSensibilityAnalysis));
+				GraphAdaptator dependence = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorHistoSensibilityAnalysisDep));
 				GraphAdaptator elasticity = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridMatrixElasticity));
-				foreach (GraphAdaptator adaptator in new GraphAdaptator[] { sensitivity, elasticity })
+				foreach (GraphAdaptator adaptator in new GraphAdaptator[] { sensitivity, dependence, elasticity })
 				{
 					adaptator.ShowFormGraph = false;
 					((IExpertData)adaptator).TypeSel = TypeSelection.Expert;
@@ -105,6 +106,7 @@ namespace Smic.Tests
 				}
 
 				Assert.Equal(2, Bars(sensitivity.FormGraph).Length);
+				Assert.Equal(2, Bars(dependence.FormGraph).Length);
 				Assert.NotNull(DataEntryTests.Field(elasticity.FormGraph, "_matrix"));
 			}
 		}
