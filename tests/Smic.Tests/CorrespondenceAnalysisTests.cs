@@ -87,9 +87,8 @@ namespace Smic.Tests
 				map.TypeSel = TypeSelection.Expert;
 				map.Map = new Hashtable { { "Expert A", true }, { "Expert B", true } };
 				map.UpdateData();
-				IEnumerable labels = (IEnumerable)DataEntryTests.Field(map.FormGraph, "_labels");
-				return labels.Cast<Graphic2DText>().Where(label => char.IsLetter(label.Text[0]))
-					.ToDictionary(label => label.Text, label => label.PointPosition);
+				return LabelPoints(map).Where(label => char.IsLetter(label.Key[0]))
+					.ToDictionary(label => label.Key, label => label.Value);
 			}
 		}
 

@@ -48,6 +48,19 @@ namespace Smic.Tests
 		}
 
 		/// <summary>
+		/// Adds expert C, who has no probabilities yet, alone in group West.
+		/// </summary>
+		public static void AddIncompleteExpert(Project project)
+		{
+			Expert incomplete = new Expert(project, "C", "Expert C", "West", "");
+			incomplete.ProbaVector = new VectorProbabilities(project, 2);
+			incomplete.MatrixP = new MatrixProbabilities(project, 2);
+			incomplete.MatrixPb = new MatrixProbabilities(project, 2);
+			project.ExpertList.Add(incomplete);
+			project.AddExpertToGroup(incomplete);
+		}
+
+		/// <summary>
 		/// A new project with the hypotheses Rain and Wind.
 		/// </summary>
 		public static Project TwoHypotheses(global::Smic.Smic window)

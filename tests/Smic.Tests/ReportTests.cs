@@ -40,12 +40,7 @@ namespace Smic.Tests
 				Assert.Equal(2 * (3 + 13) + (4 + 8) + 13 + 4, lines.Count(line => line.StartsWith("[Lips Heading 5] ") && line.Length > 17));
 
 				// An expert who has no probabilities yet, alone in his group, has no results to report.
-				Elements.Expert incomplete = new Elements.Expert(project, "C", "Expert C", "West", "");
-				incomplete.ProbaVector = new Matrix.VectorProbabilities(project, 2);
-				incomplete.MatrixP = new Matrix.MatrixProbabilities(project, 2);
-				incomplete.MatrixPb = new Matrix.MatrixProbabilities(project, 2);
-				project.ExpertList.Add(incomplete);
-				project.AddExpertToGroup(incomplete);
+				ProjectFileTests.AddIncompleteExpert(project);
 				Assert.Equal(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), DataEntryTests.CloseMessageBoxes(() => DataEntryTests.Call(dialog, "GenerateWordReport")));
 				Assert.DoesNotContain("[Lips Heading 3] C (Expert C)", File.ReadAllLines(file));
 				File.Delete(file);

@@ -119,12 +119,7 @@ namespace Smic.Tests
 			{
 				Project project = ProjectFileTests.SmallProject(window);
 				// A group whose only expert has no data yet, and ten groups with no expert: thirteen in all.
-				Expert incomplete = new Expert(project, "C", "Expert C", "West", "");
-				incomplete.ProbaVector = new VectorProbabilities(project, 2);
-				incomplete.MatrixP = new MatrixProbabilities(project, 2);
-				incomplete.MatrixPb = new MatrixProbabilities(project, 2);
-				project.ExpertList.Add(incomplete);
-				project.AddExpertToGroup(incomplete);
+				ProjectFileTests.AddIncompleteExpert(project);
 				for (int g = 1; g <= 10; g++)
 					project.GroupExpertsHashTable.Add("Empty " + g, new GroupExperts(project, "Empty " + g));
 
