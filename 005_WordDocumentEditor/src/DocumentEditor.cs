@@ -149,7 +149,7 @@ namespace WordDocumentEditor
         {
             object  miss        = System.Reflection.Missing.Value;
             object  fileName    = strFileName;
-            object  fileFormat  = (object) WdSaveFormat.wdFormatHTML;
+            object  fileFormat  = WdSaveFormat.wdFormatHTML;
             
             WordDoc.SaveAs (ref fileName, ref fileFormat, ref miss, ref miss,
                             ref miss, ref miss, ref miss, ref miss,
@@ -165,22 +165,22 @@ namespace WordDocumentEditor
             object Copies           = 1;
             object Pages            = "";
             object PageType         = WdPrintOutPages.wdPrintAllPages;
-            object PrintToFile      = false;
+            object ManualDuplexPrint = false;
 
-            object FASE             = true;
-            object ActivePrinter    = false;
-            object FrontDuplex      = false;
-            object ManualDupType    = 0;
-            object MiddleFold       = 0;
-            object SwapFold         = 0;
-            object BackCover        = 0;
+            object Collate          = true;
+            object Background       = false;
+            object PrintToFile      = false;
+            object PrintZoomColumn  = 0;
+            object PrintZoomRow     = 0;
+            object PrintZoomPaperWidth = 0;
+            object PrintZoomPaperHeight = 0;
             object miss             = System.Reflection.Missing.Value;
 
 
             // Any printing error, including the user cancelling, is reported as a cancelled print.
             try
             {
-                WordApp.PrintOut(ref ActivePrinter,
+                WordApp.PrintOut(ref Background,
                                   ref miss,
                                   ref Range,
                                   ref miss,
@@ -190,15 +190,15 @@ namespace WordDocumentEditor
                                   ref Copies,
                                   ref Pages,
                                   ref PageType,
-                                  ref FrontDuplex,
-                                  ref FASE,
+                                  ref PrintToFile,
+                                  ref Collate,
                                   ref FileName,
                                   ref miss,
-                                  ref PrintToFile,
-                                  ref ManualDupType,
-                                  ref MiddleFold,
-                                  ref SwapFold,
-                                  ref BackCover);
+                                  ref ManualDuplexPrint,
+                                  ref PrintZoomColumn,
+                                  ref PrintZoomRow,
+                                  ref PrintZoomPaperWidth,
+                                  ref PrintZoomPaperHeight);
             }
             catch
             {
@@ -297,7 +297,7 @@ namespace WordDocumentEditor
 
                 object unitLine = WdUnits.wdLine;
                 object count = 1;
-                object extend2 = WdMovementType.wdExtend;
+                object extend = WdMovementType.wdExtend;
 
                 object move = WdMovementType.wdMove;
 
@@ -308,7 +308,7 @@ namespace WordDocumentEditor
                 for (int i = 0; i < n; i++)
                 {
                     //On selectionne l'image
-                    WordApp.Selection.MoveRight(ref unitNumberCollage, ref count, ref extend2);
+                    WordApp.Selection.MoveRight(ref unitNumberCollage, ref count, ref extend);
 
                     //Demande de retour à la ligne avant l'image
                     wdSectionBreakNextPage = WdBreakType.wdSectionBreakNextPage;
@@ -399,8 +399,8 @@ namespace WordDocumentEditor
 
         public void Pagebreak()
         {
-            object ty = 7;
-            WordApp.Selection.InsertBreak(ref ty);
+            object breakType = WdBreakType.wdPageBreak;
+            WordApp.Selection.InsertBreak(ref breakType);
         }
 
         public void SetAlignment (TextAlignment alignment)
@@ -469,31 +469,31 @@ namespace WordDocumentEditor
 
         public void AddTOC()
         {
+            object UseHeadingStyles         = true;
+            object UpperHeadingLevel        = 1;
+            object LowerHeadingLevel        = 3;
+            object UseFields                = 0;
+            object TableID                  = 0;
             object RightAlignPageNumbers    = true;
-            object UseHeadingStyles         = 1;
-            object UseFields                = 3;
-            object LowerHeadingLevel        = 0;
-            object UpperHeadingLevel        = 0;
             object IncludePageNumbers       = true;
+            object AddedStyles              = "";
             object UseHyperlinks            = true;
-            object EntryType                = "";
-            object UseOutlineLevels         = true;
-            object UseTabLeader             = true;
             object HidePageNumbersInWeb     = true;
+            object UseOutlineLevels         = true;
             
             // The table of contents is inserted at the cursor.
             WordApp.ActiveDocument.TablesOfContents.Add(WordApp.Selection.Range,
-                                                        ref RightAlignPageNumbers,
                                                         ref UseHeadingStyles,
-                                                        ref UseFields,
-                                                        ref LowerHeadingLevel,
                                                         ref UpperHeadingLevel,
+                                                        ref LowerHeadingLevel,
+                                                        ref UseFields,
+                                                        ref TableID,
+                                                        ref RightAlignPageNumbers,
                                                         ref IncludePageNumbers,
+                                                        ref AddedStyles,
                                                         ref UseHyperlinks,
-                                                        ref EntryType,
-                                                        ref UseOutlineLevels,
-                                                        ref UseTabLeader,
-                                                        ref HidePageNumbersInWeb);
+                                                        ref HidePageNumbersInWeb,
+                                                        ref UseOutlineLevels);
 
             // Index 1 is the first table of contents in the document. With several of them, only
             // the first gets the dotted leader.
@@ -682,12 +682,12 @@ namespace WordDocumentEditor
         /// <param name="height">Hauteur du tableau</param>
         public void AddTable (int width, int height)
         {
-            object SelectNull       = WdDefaultTableBehavior.wdWord9TableBehavior;
+            object DefaultTableBehavior = WdDefaultTableBehavior.wdWord9TableBehavior;
             // Columns are auto-fitted to their content. Note that Word takes rows before columns,
             // the reverse of this method's parameters.
-            object AutoFormatFormat = WdAutoFitBehavior.wdAutoFitContent;
+            object AutoFitBehavior  = WdAutoFitBehavior.wdAutoFitContent;
 
-            WordApp.ActiveDocument.Tables.Add(WordApp.Selection.Range, height, width, ref SelectNull, ref AutoFormatFormat);
+            WordApp.ActiveDocument.Tables.Add(WordApp.Selection.Range, height, width, ref DefaultTableBehavior, ref AutoFitBehavior);
         }
 
         /// <summary>
@@ -695,10 +695,10 @@ namespace WordDocumentEditor
         /// </summary>
         public void TableMoveNextCell ()
         {
-            object x = WdUnits.wdCell;
-            object Missing = 1;
-            object y = WdMovementType.wdMove;
-            WordApp.Selection.MoveRight(ref x, ref Missing, ref y);
+            object unit = WdUnits.wdCell;
+            object count = 1;
+            object move = WdMovementType.wdMove;
+            WordApp.Selection.MoveRight(ref unit, ref count, ref move);
         }
 
         /// <summary>
@@ -707,9 +707,9 @@ namespace WordDocumentEditor
         public void TableGetOut ()
         {
             object unit     = WdUnits.wdLine;
-            object Missing  = 1;
-            object extended = WdMovementType.wdMove;
-            WordApp.Selection.MoveDown(ref unit, ref Missing, ref extended);
+            object count    = 1;
+            object move     = WdMovementType.wdMove;
+            WordApp.Selection.MoveDown(ref unit, ref count, ref move);
         }
 
         /// <summary>
