@@ -357,11 +357,11 @@ namespace ExcelDocumentEditor
                                 int whereX, int whereY)
         {
             // Create a new ListView
-            ListView listView2 = new ListView();
+            ListView selectedColumnsListView = new ListView();
 
             // Add clone columns
             foreach (int index in selectedColumnsByIndex)
-                listView2.Columns.Add((ColumnHeader)listView.Columns[index].Clone());
+                selectedColumnsListView.Columns.Add((ColumnHeader)listView.Columns[index].Clone());
 
             // Foreach rows in listView
             for (int i = 0; i < listView.Items.Count; i++)
@@ -372,13 +372,13 @@ namespace ExcelDocumentEditor
 
                     // If this is the first column to add
                     if (j == 0)
-                        listView2.Items.Add(listView.Items[i].SubItems[index].Text);
+                        selectedColumnsListView.Items.Add(listView.Items[i].SubItems[index].Text);
                     else
-                        listView2.Items[i].SubItems.Add(listView.Items[i].SubItems[index].Text);
+                        selectedColumnsListView.Items[i].SubItems.Add(listView.Items[i].SubItems[index].Text);
                 }
 
             // Export it as matrix
-            this.ExportToExcel(listView2, whereX, whereY);
+            this.ExportToExcel(selectedColumnsListView, whereX, whereY);
         }
 
         /// <summary>
@@ -554,9 +554,7 @@ namespace ExcelDocumentEditor
                 MExcel.Worksheet sheet = (MExcel.Worksheet)_excelApp.Sheets[1];
                 // Cells takes (row, column) and is 1-based, so the zero-based column i and row j
                 // are swapped and each raised by one. For example, this[2, 0] is cell C1.
-                object tempObj = sheet.Cells[j + 1, i + 1];
-
-                return tempObj;
+                return sheet.Cells[j + 1, i + 1];
             }
 
             set
