@@ -20,8 +20,8 @@ namespace SmicQP
         public float[,] Pb = new float[10,10];
         public float[,] D = new float[100,100];
         public float[,] Db = new float[100,100];
-        public float eps = Convert.ToSingle(0.01);
-        public float eps1 = Convert.ToSingle(0.001);
+        public float eps = 0.01f;
+        public float eps1 = 0.001f;
         public int[] Ind = new int[100];   
         public float[] W;
 
