@@ -59,7 +59,7 @@ namespace Smic {
       _template = this._startupPath + Smic.template_name;
 
       _currentFilename = "";
-      _parentForm = (Form) parentForm;
+      _parentForm = parentForm;
       // A new project starts as changed because it has never been saved.
       _hasChanged = true;
       _projectName = "";
@@ -533,7 +533,7 @@ namespace Smic {
                 gla.VisibleColumns,
                 gla.ColumnList,
                 new DialogChooseItems.Property(PropertyFontSelection),
-                (GraphAdaptator)gla);
+                gla);
 
       dc.ButtonFont = true;
       dc.ButtonReset = true;

@@ -554,7 +554,6 @@ namespace Smic
 		/// <param name="e"></param>
 		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton toolButton = (ToolBarButton) e.Button;
 			string tag = e.Button.Tag.ToString();
 			// Each Tag is "toolBarButton" followed by the action name. Those 13 characters are
 			// removed: "toolBarButtonFileSave" becomes "FileSave". Renaming a Tag breaks this

@@ -158,7 +158,7 @@ namespace Smic.Dialogs
 		{
 			// Hashtable keys come in no fixed order. The label is used again as the key in
 			// ApplyChanges.
-			foreach (string groupLabel in (System.Collections.ICollection)_project.GroupExpertsHashTable.Keys)
+			foreach (string groupLabel in _project.GroupExpertsHashTable.Keys)
 				comboBoxGroup.Items.Add(groupLabel);
 		}
 		

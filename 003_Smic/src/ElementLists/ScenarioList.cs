@@ -15,7 +15,7 @@ namespace Smic.ElementLists
 		public  Scenario Get(int index)
 		{ 
 			// Throws if the index is out of range, because the list indexer does.
-			return (Scenario)this[index];
+			return this[index];
  		}
 		public Scenario this[int index]
 		{

@@ -173,8 +173,8 @@ namespace Smic.FormGraphs
 
 					// Joint points
 					if(i != _nbCoordX-1)
-						g.DrawLine(new Pen(curve.ColorLine, 1), new Point(Xcoords[i], (int)System.Convert.ToInt16(boundGraphic.Bottom- curve.Vect[i]*boundGraphic.Height/100)),
-							new Point(Xcoords[i +1], (int )System.Convert.ToInt16(boundGraphic.Bottom- curve.Vect[i+1]*boundGraphic.Height/100)));
+						g.DrawLine(new Pen(curve.ColorLine, 1), new Point(Xcoords[i], System.Convert.ToInt16(boundGraphic.Bottom- curve.Vect[i]*boundGraphic.Height/100)),
+							new Point(Xcoords[i +1], System.Convert.ToInt16(boundGraphic.Bottom- curve.Vect[i+1]*boundGraphic.Height/100)));
 				}
 			}
 
@@ -336,7 +336,7 @@ namespace Smic.FormGraphs
 				while(j <= 10) // 10 is number between X coordenates div (1.0 / 0.1)
 				{
 					g.DrawLine(pen, new Point(drawingBound.Left, i), new Point(drawingBound.Right, i));
-					g.DrawString (j*10 + "%", font, Brushes.Black, (float)drawingBound.Left, i - heightText);
+					g.DrawString (j*10 + "%", font, Brushes.Black, drawingBound.Left, i - heightText);
 					j++;
 					i -= heightCoord;
 				}

@@ -682,7 +682,7 @@ namespace Smic.FormGraphs
 			_dataTable.Columns.Add(dataColumn);
 
 			CurrencyManager cm = (CurrencyManager)this.BindingContext[_dataTable];
-			PropertyDescriptor pd = (PropertyDescriptor)cm.GetItemProperties()[_nameColumn];
+			PropertyDescriptor pd = cm.GetItemProperties()[_nameColumn];
 			DataGridColoredTextBoxColumn headerColumn = new DataGridColoredTextBoxColumn(pd, 
 				dataGrid, -1, _matrix.Height, false, _color);
 			headerColumn.NbRows = _matrix.Height;
@@ -899,12 +899,12 @@ namespace Smic.FormGraphs
 
 		private int ScaleMaxRows(int nbParts)
 		{
-			return (int)Math.Ceiling((float)_rowsNameList.Count/(float)nbParts);
+			return (int)Math.Ceiling((float)_rowsNameList.Count/nbParts);
 		}
 
 		private int ScaleMaxCols(int nbParts)
 		{
-			return (int)Math.Ceiling((float)_colsNameList.Count/(float)nbParts);
+			return (int)Math.Ceiling((float)_colsNameList.Count/nbParts);
 		}
 
 

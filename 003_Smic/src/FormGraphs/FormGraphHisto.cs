@@ -97,7 +97,7 @@ namespace Smic.FormGraphs
 				get
 				{
 					if(idx >= 0 && idx < _nbVal)
-						return (float)_val[idx];
+						return _val[idx];
 					else
 					{
 						MessageBox.Show(XmlLabelHandler.GetMsg("MessageBox.IndexTooHigh"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);

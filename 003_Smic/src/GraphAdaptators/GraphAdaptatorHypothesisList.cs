@@ -85,8 +85,8 @@ namespace Smic.GraphAdaptators
 		{
 			Element temp1, temp2;
 
-			temp1 = (Element)_project.HypothesisList[from];
-			temp2 = (Element)_project.HypothesisList[to];
+			temp1 = _project.HypothesisList[from];
+			temp2 = _project.HypothesisList[to];
             
 			Element temp3 = temp2;
 			_project.HypothesisList[to] = temp1;
