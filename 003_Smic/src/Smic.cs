@@ -455,15 +455,15 @@ namespace Smic
 		{
 			if (_project != null && Project.HasChanged)
 			{
-				DialogResult cflt =ConfirmationAsk();
-				if ( cflt == DialogResult.Yes)
+				DialogResult answer =ConfirmationAsk();
+				if ( answer == DialogResult.Yes)
 				{
 					FileSaveProject();
 					// A cancelled or failed save keeps the project open.
 					if (Project.HasChanged)
 						return false;
 				}
-				else if (cflt == DialogResult.Cancel)
+				else if (answer == DialogResult.Cancel)
 					return false;
 			}
 			return true;
@@ -627,14 +627,14 @@ namespace Smic
 		
 		private bool treeViewNavigation_DataInputHandle(object sender, EventArgs e, string selected)
 		{
-			string doSomething = XmlLabelHandler.GetMsg("Smic.TreeView.Data");
+			string categoryLabel = XmlLabelHandler.GetMsg("Smic.TreeView.Data");
 			// A node equal to the category itself has no child part to dispatch, so it is
 			// rejected.
-			if (selected.StartsWith(doSomething) == false || selected.Length == doSomething.Length)
+			if (selected.StartsWith(categoryLabel) == false || selected.Length == categoryLabel.Length)
 				return false;
 			// Removes the category text and one path separator. For example, "Data\Experts"
 			// becomes "Experts". This assumes the tree's separator is one character long.
-			selected = selected.Substring(doSomething.Length + 1, selected.Length - doSomething.Length - 1);
+			selected = selected.Substring(categoryLabel.Length + 1, selected.Length - categoryLabel.Length - 1);
 
 			if (selected == XmlLabelHandler.GetMsg("Smic.Menu.Data.Experts").Replace("&",""))
 			{
@@ -666,20 +666,20 @@ namespace Smic
 		
 		private bool treeViewNavigation_ResultsHandle(object sender, EventArgs e, string selected)
 		{
-			string doSomething = XmlLabelHandler.GetMsg("Smic.TreeView.Results");
-			if (selected.StartsWith(doSomething) == false || selected.Length == doSomething.Length)
+			string categoryLabel = XmlLabelHandler.GetMsg("Smic.TreeView.Results");
+			if (selected.StartsWith(categoryLabel) == false || selected.Length == categoryLabel.Length)
 				return false;
 			// Same stripping as for data nodes. The remaining path is then matched against the
 			// three result sub-branches in turn.
-			selected = selected.Substring(doSomething.Length + 1, selected.Length - doSomething.Length - 1);
+			selected = selected.Substring(categoryLabel.Length + 1, selected.Length - categoryLabel.Length - 1);
 			
-			string doProcessingSomething = XmlLabelHandler.GetMsg("Smic.TreeView.Results.RawDataProcessing");
-			string doCalculusSomething = XmlLabelHandler.GetMsg("Smic.TreeView.Results.NetDataCalculus");
-			string doDataProcessingSomething = XmlLabelHandler.GetMsg("Smic.TreeView.Results.NetDataProcessing");
+			string rawDataProcessingLabel = XmlLabelHandler.GetMsg("Smic.TreeView.Results.RawDataProcessing");
+			string netDataCalculusLabel = XmlLabelHandler.GetMsg("Smic.TreeView.Results.NetDataCalculus");
+			string netDataProcessingLabel = XmlLabelHandler.GetMsg("Smic.TreeView.Results.NetDataProcessing");
 			
-			if (selected.StartsWith(doProcessingSomething) && selected.Length != doProcessingSomething.Length)
+			if (selected.StartsWith(rawDataProcessingLabel) && selected.Length != rawDataProcessingLabel.Length)
 			{
-				selected = selected.Substring(doProcessingSomething.Length + 1, selected.Length - doProcessingSomething.Length - 1);
+				selected = selected.Substring(rawDataProcessingLabel.Length + 1, selected.Length - rawDataProcessingLabel.Length - 1);
 				if (selected == XmlLabelHandler.GetMsg("Smic.Menu.Results.RawDataProcessing.RawHistogramSimpleProbabilities").Replace("&",""))
 				{
 					menuItemRawHistogramSimpleProbabilities_Click(sender, e);
@@ -711,9 +711,9 @@ namespace Smic
 					return true;
 				}
 			}
-			if (selected.StartsWith(doCalculusSomething) && selected.Length != doCalculusSomething.Length)
+			if (selected.StartsWith(netDataCalculusLabel) && selected.Length != netDataCalculusLabel.Length)
 			{
-				selected = selected.Substring(doCalculusSomething.Length + 1, selected.Length - doCalculusSomething.Length - 1);
+				selected = selected.Substring(netDataCalculusLabel.Length + 1, selected.Length - netDataCalculusLabel.Length - 1);
 				// The scenario-probability node has its own children, matrix and histogram. So the
 				// path is stripped one more level before matching.
 				if (selected.StartsWith(XmlLabelHandler.GetMsg("Smic.Menu.Results.NetDataCalculus.NetCalcScnenariProbabilities").Replace("&","")) && 
@@ -753,9 +753,9 @@ namespace Smic
 					}
 				}
 			}
-			if (selected.StartsWith(doDataProcessingSomething) && selected.Length != doDataProcessingSomething.Length)
+			if (selected.StartsWith(netDataProcessingLabel) && selected.Length != netDataProcessingLabel.Length)
 			{
-				selected = selected.Substring(doDataProcessingSomething.Length + 1, selected.Length - doDataProcessingSomething.Length - 1);
+				selected = selected.Substring(netDataProcessingLabel.Length + 1, selected.Length - netDataProcessingLabel.Length - 1);
 				
 				// Some comparisons here do not remove '&'. They match only while those messages
 				// contain no accelerator.
@@ -913,15 +913,15 @@ namespace Smic
 			{
 				if (Project.HasChanged)
 				{
-					DialogResult cflt = ConfirmationAsk();
-					if ( cflt == DialogResult.Yes)
+					DialogResult answer = ConfirmationAsk();
+					if ( answer == DialogResult.Yes)
 					{
 						FileSaveProject();
 						// A cancelled or failed save keeps the current project.
 						if (Project.HasChanged)
 							return _project;
 					}
-					else if (cflt == DialogResult.Cancel)
+					else if (answer == DialogResult.Cancel)
 						return _project;
 				}
 			}
@@ -931,8 +931,8 @@ namespace Smic
 				// The new project replaces the current one only after the name dialog is
 				// confirmed, so cancelling there keeps the old project and its windows.
 				Project project = new Project(this);
-				DialogProjectName    dlColony  =  new DialogProjectName(project);
-				if (dlColony.ShowDialog() == DialogResult.Cancel)
+				DialogProjectName    dlgProjectName  =  new DialogProjectName(project);
+				if (dlgProjectName.ShowDialog() == DialogResult.Cancel)
 					return _project;
 				for (int i = MdiChildren.Length - 1; i >= 0; i--)
 					MdiChildren[i].Close();
@@ -945,7 +945,7 @@ namespace Smic
 				
 				_project							= project;
 				_project.StartupPath				= _startupPath;
-				_project.ProjectName				= dlColony.InputText;
+				_project.ProjectName				= dlgProjectName.InputText;
 				
 				this.Cursor						= System.Windows.Forms.Cursors.Default;
 				this.Text            = "Smic-Prob-Expert  -  " + _project.ProjectName;
@@ -1003,15 +1003,15 @@ namespace Smic
 					{
 						if (Project.HasChanged)
 						{
-							DialogResult cflt = ConfirmationAsk();
-							if ( cflt == DialogResult.Yes)
+							DialogResult answer = ConfirmationAsk();
+							if ( answer == DialogResult.Yes)
 							{
 								FileSaveProject();
 								// A cancelled or failed save keeps the current project.
 								if (Project.HasChanged)
 									return;
 							}
-							else if (cflt == DialogResult.Cancel)
+							else if (answer == DialogResult.Cancel)
 								return;
 						}
 					}

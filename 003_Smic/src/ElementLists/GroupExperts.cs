@@ -392,15 +392,15 @@ namespace Smic.ElementLists
         /// <param name="index">indique l'index de l'hypothèse à incrémenter</param>
         private VectorProbabilities FillTempVector(int index )
         {
-            VectorProbabilities matJunk = new VectorProbabilities(_project.HypothesisList.Count);
+            VectorProbabilities tempVector = new VectorProbabilities(_project.HypothesisList.Count);
             for(int i = 0 ; i < _project.HypothesisList.Count ; i ++)
             {
                 if(i ==index )
-                    matJunk[i] = _probaVectorNet[i]+_delta;
+                    tempVector[i] = _probaVectorNet[i]+_delta;
                 else
-                    matJunk[i] = _probaVectorNet[i];
+                    tempVector[i] = _probaVectorNet[i];
             }
-            return matJunk;
+            return tempVector;
         }
 
         /// <summary>

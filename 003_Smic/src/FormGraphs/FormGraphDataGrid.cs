@@ -1243,9 +1243,8 @@ namespace Smic.FormGraphs
 					{
 						int idExpert = ((IIdExpert) _adaptator).IdExpert;
 						data = (float) Convert.ToDouble(_dataTable.Rows[i].ItemArray[j]);
-						int hypoThesizeIndexColumn = j - 1;
-						int hypothesizeIndexRow = i + 1;
-						_matrix[i, hypoThesizeIndexColumn] = data;
+						int hypothesisIndexColumn = j - 1;
+						_matrix[i, hypothesisIndexColumn] = data;
 					}
 				}
 

@@ -33,10 +33,10 @@ namespace Smic.GraphAdaptators
 		#region Génération du graphique
 		protected override void  ComputeAndDrawGraph()
 		{
-            VectorProbabilities nss = null;
+            VectorProbabilities vectorProba = null;
             _isValidElasticityMatrix = true;
 
-            string[] creaClass = new string[_project.HypothesisList.Count];
+            string[] stringList = new string[_project.HypothesisList.Count];
 
             if (_typeEval == TypeSelection.Expert)
             {
@@ -44,7 +44,7 @@ namespace Smic.GraphAdaptators
                 {
                     ((Expert)_project.ExpertList[_idExpert]).ComputeElasticityMatrix();
                     FormTitle = _defaultTitle + " (" + ((Expert)_project.ExpertList[_idExpert]).ShortLabel + ")";
-                    nss = ComputeVectorProba(((Expert)_project.ExpertList[_idExpert]).MatrixElasticity);
+                    vectorProba = ComputeVectorProba(((Expert)_project.ExpertList[_idExpert]).MatrixElasticity);
                 }
                 else
                     _isValidElasticityMatrix = false;
@@ -58,7 +58,7 @@ namespace Smic.GraphAdaptators
                 {                    
                     ((GroupExperts)_project.GroupExpertsHashTable[_groupName]).ComputeElasticityMatrix();
 				    FormTitle = _defaultTitle + " (" + _groupName + ")";
-				    nss = ComputeVectorProba(((GroupExperts)_project.GroupExpertsHashTable[_groupName]).MatrixElasticity);
+				    vectorProba = ComputeVectorProba(((GroupExperts)_project.GroupExpertsHashTable[_groupName]).MatrixElasticity);
                 }
                 else
                     _isValidElasticityMatrix = false;
@@ -71,7 +71,7 @@ namespace Smic.GraphAdaptators
                     _project.AllExpertsGroup.ComputeElasticityMatrix();
                     FormTitle = _defaultTitle + " (" + XmlLabelHandler.GetMsg("AllExperts") + ")";                   
 
-                    nss = ComputeVectorProba(_project.AllExpertsGroup.MatrixElasticity);
+                    vectorProba = ComputeVectorProba(_project.AllExpertsGroup.MatrixElasticity);
                 }
                 else
                     _isValidElasticityMatrix = false;
@@ -82,12 +82,12 @@ namespace Smic.GraphAdaptators
                 FormGraphHisto fh = (FormGraphHisto)FormGraphObject();
 
                 for (int i = 0; i < _project.HypothesisList.Count; i++)
-                    creaClass[i] = ((Hypothesis)_project.HypothesisList[i]).ShortLabel;
+                    stringList[i] = ((Hypothesis)_project.HypothesisList[i]).ShortLabel;
 
-                fh.StringList = creaClass;
+                fh.StringList = stringList;
                 fh.ClicStringDelegate = new FormGraphHisto.HistoClicStringDelegate(_project.HistoClick);
                 fh.ClearValues();
-                fh.AddValues(nss);
+                fh.AddValues(vectorProba);
                 fh.UpdateData();
 
                 if (_showFormGraph)

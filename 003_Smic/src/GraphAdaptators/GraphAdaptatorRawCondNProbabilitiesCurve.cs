@@ -55,9 +55,9 @@ namespace Smic.GraphAdaptators
 		/// </summary>
 		private void getAllInformations()
 		{
-			string grop     = string.Empty;
+			string groupName = string.Empty;
 			int nbHyp  = _project.HypothesisList.Count;
-			int GE_it = 0;
+			int groupIndex = 0;
 			// One row per group in hashtable order, matching the label order built in
 			// ComputeAndDrawGraph.
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 6);
@@ -65,19 +65,19 @@ namespace Smic.GraphAdaptators
 			IDictionaryEnumerator enumerator = _project.GroupExpertsHashTable.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				grop        = ((GroupExperts)enumerator.Value).GroupName;
+				groupName = ((GroupExperts)enumerator.Value).GroupName;
 				foreach(Expert e in _project.ExpertList)
 				{
-					if(e.GroupName == grop)
+					if(e.GroupName == groupName)
 					{
 						switch(ConvertProba(e.MatrixPb[_idHypothesisSelected,_idHypothesisRef], e.ProbaVector[_idHypothesisSelected]))
 						{
-							case 1 : _probas[GE_it,0]++;break;
-							case 2 : _probas[GE_it,1]++;break;
-							case 3 : _probas[GE_it,2]++;break;
-							case 4 : _probas[GE_it,3]++;break;
-							case 5 : _probas[GE_it,4]++;break;
-							case 6 : _probas[GE_it,5]++;break;
+							case 1 : _probas[groupIndex,0]++;break;
+							case 2 : _probas[groupIndex,1]++;break;
+							case 3 : _probas[groupIndex,2]++;break;
+							case 4 : _probas[groupIndex,3]++;break;
+							case 5 : _probas[groupIndex,4]++;break;
+							case 6 : _probas[groupIndex,5]++;break;
 							default:break;
 						}
 					}
@@ -86,9 +86,9 @@ namespace Smic.GraphAdaptators
 				// A group with no experts yet keeps its zeros.
 				if (((GroupExperts)enumerator.Value).Count > 0)
 					for(int n = 0; n < 6; ++n)
-						_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0F;
+						_probas[groupIndex,n] = _probas[groupIndex,n]/((GroupExperts)enumerator.Value).Count*100.0F;
 
-				GE_it ++;
+				groupIndex ++;
 			}
 		}
 

@@ -54,30 +54,30 @@ namespace Smic.GraphAdaptators
 		/// </summary>
 		private void getAllInformations()
 		{
-			string grop     = string.Empty;
+			string groupName = string.Empty;
 			int nbHyp  = _project.HypothesisList.Count;
-			int GE_it = 0;
+			int groupIndex = 0;
 			// Rows follow hashtable enumeration order, the same order as the group labels.
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 6);
 
 			IDictionaryEnumerator enumerator = _project.GroupExpertsHashTable.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				grop        = ((GroupExperts)enumerator.Value).GroupName;
+				groupName = ((GroupExperts)enumerator.Value).GroupName;
 				foreach(Expert e in _project.ExpertList)
 				{
-					if(e.GroupName == grop)
+					if(e.GroupName == groupName)
 					{
 						// Any value outside 1 to 6 returned by ConvertProba is ignored, so a row
 						// can sum to less than 100.
 						switch(ConvertProba(e.MatrixP[_idHypothesisSelected,_idHypothesisRef], e.ProbaVector[_idHypothesisSelected]))
 						{
-							case 1 : _probas[GE_it,0]++;break;
-							case 2 : _probas[GE_it,1]++;break;
-							case 3 : _probas[GE_it,2]++;break;
-							case 4 : _probas[GE_it,3]++;break;
-							case 5 : _probas[GE_it,4]++;break;
-							case 6 : _probas[GE_it,5]++;break;
+							case 1 : _probas[groupIndex,0]++;break;
+							case 2 : _probas[groupIndex,1]++;break;
+							case 3 : _probas[groupIndex,2]++;break;
+							case 4 : _probas[groupIndex,3]++;break;
+							case 5 : _probas[groupIndex,4]++;break;
+							case 6 : _probas[groupIndex,5]++;break;
 							default:break;
 						}
 					}
@@ -85,9 +85,9 @@ namespace Smic.GraphAdaptators
 				// A group with no experts yet keeps its zeros.
 				if (((GroupExperts)enumerator.Value).Count > 0)
 					for(int n = 0; n < 6; ++n)
-						_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0F;
+						_probas[groupIndex,n] = _probas[groupIndex,n]/((GroupExperts)enumerator.Value).Count*100.0F;
 
-				GE_it ++;
+				groupIndex ++;
 			}
 		}
 

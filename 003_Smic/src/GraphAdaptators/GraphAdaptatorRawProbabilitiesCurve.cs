@@ -58,26 +58,26 @@ namespace Smic.GraphAdaptators
 		/// </summary>
 		private void getAllInformations()
 		{
-			string grop     = string.Empty;
+			string groupName = string.Empty;
 			int nbHyp  = _project.HypothesisList.Count;
-			int GE_it = 0;
+			int groupIndex = 0;
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 5);
 
 			IDictionaryEnumerator enumerator = _project.GroupExpertsHashTable.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				grop        = ((GroupExperts)enumerator.Value).GroupName;
+				groupName = ((GroupExperts)enumerator.Value).GroupName;
 				foreach(Expert e in _project.ExpertList)
 				{
-					if(e.GroupName == grop)
+					if(e.GroupName == groupName)
 					{
 						switch(ConvertProba(e.ProbaVector[_idHypothesis]))
 						{
-							case 1 : _probas[GE_it,0]++;break;
-							case 2 : _probas[GE_it,1]++;break;
-							case 3 : _probas[GE_it,2]++;break;
-							case 4 : _probas[GE_it,3]++;break;
-							case 5 : _probas[GE_it,4]++;break;
+							case 1 : _probas[groupIndex,0]++;break;
+							case 2 : _probas[groupIndex,1]++;break;
+							case 3 : _probas[groupIndex,2]++;break;
+							case 4 : _probas[groupIndex,3]++;break;
+							case 5 : _probas[groupIndex,4]++;break;
 							default:break;
 						}
 					}
@@ -85,9 +85,9 @@ namespace Smic.GraphAdaptators
 				// A group with no experts yet keeps its zeros.
 				if (((GroupExperts)enumerator.Value).Count > 0)
 					for(int n = 0; n < 5; ++n)
-						_probas[GE_it,n] = _probas[GE_it,n]/((GroupExperts)enumerator.Value).Count*100.0f;
+						_probas[groupIndex,n] = _probas[groupIndex,n]/((GroupExperts)enumerator.Value).Count*100.0f;
 
-				GE_it ++;
+				groupIndex ++;
 			}
 		}
 
