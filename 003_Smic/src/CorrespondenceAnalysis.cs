@@ -47,7 +47,6 @@ namespace Smic
 			if (ContainsNegative())
 				ConvertToPositive(GetMin());	
 			
-			MatrixDefault matrixF = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Width);
 			MatrixDefault matrixS = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Height);
 			
 			MatrixDefault matrixDj = ComputeDiagMatrixDj();
@@ -322,10 +321,7 @@ namespace Smic
 		{
 			MatrixDefault matrixH = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Width);
 			MatrixDefault ZT = ~matrixZ;
-			MatrixDefault sqrtMatrixDi = SqrtDiagMatrix(matrixDi);
 			MatrixDefault sqrtMatrixDj = SqrtDiagMatrix(matrixDj);
-			MatrixDefault DjT_ZT = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Height);
-			DjT_ZT = sqrtMatrixDj*ZT;
 
 			// Square of the column-weighted Z, symmetric with one row and one column per matrix
 			// column, which is what the symmetric decomposition needs.

@@ -670,7 +670,7 @@ namespace Smic.ElementLists
             // index Pi and Acont from 1.
             it = SmicQuadraticMinimization.Ordon(Pi);
             float[] cs = new float[100], smax = new float[100];
-            float[,] xx = new float[100,100], yy = new float[100,100], s = new float[100,100];
+            float[,] xx = new float[100,100], s = new float[100,100];
             float sum;
             int n1, n,index1;
             int n2;

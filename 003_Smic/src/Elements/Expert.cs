@@ -282,11 +282,10 @@ namespace Smic.Elements
 			// later loops study them in that order.
 			ind0 = SmicQuadraticMinimization.Ordon(Pi);
 			float[] sdsu = new float[100];
-			float[] sdsp = new float[100];
 			float[,] B = new float[100, 100];
 			float[,] vcol = new float[100, 100];
 			float[,] tab = new float[100, 100];
-			int[] is_Renamed = new int[100];
+			int[] iposv = new int[100];
 			int[] js = new int[100];
 			int ier = 0;
 			int k = 0;
@@ -357,7 +356,7 @@ namespace Smic.Elements
 					tab[kr + 1, 1] = Vsdrs[kr];
 					kr = kr + 1;
 				}
-				SmicQuadraticMinimization.Simplx(tab, ref ier, js, is_Renamed);
+				SmicQuadraticMinimization.Simplx(tab, ref ier, js, iposv);
 				if (ier != 0)
 				{
 					Debug.WriteLine("ier = " + ier.ToString());
@@ -401,7 +400,7 @@ namespace Smic.Elements
 					tab[kr + 1, 1] = Vsdrs[kr];
 					kr = kr + 1;
 				}
-				SmicQuadraticMinimization.Simplx(tab, ref ier, js, is_Renamed);
+				SmicQuadraticMinimization.Simplx(tab, ref ier, js, iposv);
 				if (ier != 0)
 				{
 					Debug.WriteLine("ier = " + ier.ToString());
@@ -412,7 +411,7 @@ namespace Smic.Elements
 				{
 					// Only basic variables that are real scenarios (index up to nc) are written;
 					// slack variables are skipped.
-					if (is_Renamed[kr] <= param.nc) B[ksim, is_Renamed[kr]] = tab[kr + 1, 1];
+					if (iposv[kr] <= param.nc) B[ksim, iposv[kr]] = tab[kr + 1, 1];
 					kr = kr + 1;
 				}
 				kr = 1;
@@ -523,7 +522,6 @@ namespace Smic.Elements
 			VectorProbabilities vectorProbaPlus, vectorProbaNet;
 			Parametres param = Parametres.GetInstance();
 			float[,] acont = new float[100, 100];
-			float[,] tempMatrixSimplexeResult = new float[100, 100];
 			float[] pi = new float[100];
 			float[] rq = new float[100];
 			param.m = this._project.HypothesisList.Count;

@@ -1036,7 +1036,6 @@ namespace Smic.FormGraphs
 			
 			float heightLegend = _stringLabelList.Count * g.MeasureString("Test de Hauteur", font, Convert.ToInt32(width)).Height + heightText;
 			float heightTitle = g.MeasureString(Text,font, Convert.ToInt32(width)).Height;
-			int heightVectorElement = 60;
 			// Whatever is left after the title, the legend, and two 20 px strips for the category
 			// captions. A tall legend can make this zero or negative.
 			float heightCurveSpace = graphicsPanel.Size.Height- heightTitle - heightLegend - heightText *2; 

@@ -609,8 +609,6 @@ namespace Smic.FormGraphs
 		public void CustomizeElasticityMatrix()
 		{
 			// Don't compute the norm according to j
-			int cc = _dataTable.Columns.Count;
-			int rr = _dataTable.Rows.Count;
 			_dataTable.Rows[_dataTable.Rows.Count - 1][_dataTable.Columns.Count - 1] = "_";
 		}
 		#endregion
@@ -934,7 +932,6 @@ namespace Smic.FormGraphs
 			nbPages3 = graphicSize.Width % drawingZoneSizeLandscape.Width == 0? graphicSize.Width / drawingZoneSizeLandscape.Width : graphicSize.Width / drawingZoneSizeLandscape.Width + 1;
 			nbPages4 = graphicSize.Height % drawingZoneSizeLandscape.Height == 0? graphicSize.Height / drawingZoneSizeLandscape.Height : graphicSize.Height / drawingZoneSizeLandscape.Height + 1;
 
-			float testWidth = Math.Min(nbPages1 * nbPages2, nbPages3 * nbPages4);
 			nbParts = Math.Min(nbPages1 * nbPages2, nbPages3 * nbPages4);
 			return nbParts;
 		}

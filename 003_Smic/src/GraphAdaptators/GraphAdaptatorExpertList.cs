@@ -204,9 +204,6 @@ namespace Smic.GraphAdaptators
 		{	
 			DialogExpert dialog = new DialogExpert(_project, _project.ExpertList.Get(idx));
 			_project.DlgExpert = dialog;
-			GraphAdaptatorDataGridProbaVector probaVectorGraph = (GraphAdaptatorDataGridProbaVector) _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridProbaVector));
-			GraphAdaptatorDataGridMatrixP matrixPGraph = (GraphAdaptatorDataGridMatrixP) _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridMatrixP));
-			GraphAdaptatorDataGridMatrixPb matrixPbGraph = (GraphAdaptatorDataGridMatrixPb) _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridMatrixPb));
 			
 			GraphAdaptatorDataGrid.IsModal = true;
 			if(dialog.ShowDialog() == DialogResult.OK)

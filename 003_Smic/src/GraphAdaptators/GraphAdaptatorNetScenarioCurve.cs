@@ -49,7 +49,6 @@ namespace Smic.GraphAdaptators
 		{
 			String name = string.Empty;
 
-			int nb_lines = _project.ScenarioList.Count;
 			int line = 0;
 
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 5);

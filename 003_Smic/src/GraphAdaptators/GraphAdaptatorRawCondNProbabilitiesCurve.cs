@@ -56,7 +56,6 @@ namespace Smic.GraphAdaptators
 		private void getAllInformations()
 		{
 			string groupName = string.Empty;
-			int nbHyp  = _project.HypothesisList.Count;
 			int groupIndex = 0;
 			// One row per group in hashtable order, matching the label order built in
 			// ComputeAndDrawGraph.

@@ -55,7 +55,6 @@ namespace Smic.GraphAdaptators
 		private void getAllInformations()
 		{
 			string groupName = string.Empty;
-			int nbHyp  = _project.HypothesisList.Count;
 			int groupIndex = 0;
 			// Rows follow hashtable enumeration order, the same order as the group labels.
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 6);

@@ -59,7 +59,6 @@ namespace Smic.GraphAdaptators
 		private void getAllInformations()
 		{
 			string groupName = string.Empty;
-			int nbHyp  = _project.HypothesisList.Count;
 			int groupIndex = 0;
 			_probas = new MatrixDefault(_project.GroupExpertsHashTable.Count, 5);
 
