@@ -209,8 +209,6 @@ namespace WordDocumentEditor
 
         public void NumberingAdd()
         {
-            object NumberAlignment = WdPageNumberAlignment.wdAlignPageNumberRight;
-            
             GoToFooter();
 
             WordApp.Selection.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphRight;

@@ -33,7 +33,6 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdColor { wdColorAutomatic, wdColorGray10, wdColorGray30 }
 	public enum WdLineStyle { wdLineStyleSingle }
 	public enum WdLineWidth { wdLineWidth050pt }
-	public enum WdPageNumberAlignment { wdAlignPageNumberRight }
 
 	public class Application
 	{
