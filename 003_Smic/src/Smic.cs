@@ -2567,8 +2567,8 @@ namespace Smic
 			{
 				// Old files carry no hypothesis names, so generated numbered labels starting at 1
 				// are used.
-				Hypothesis    ela = new Hypothesis (XmlLabelHandler.GetMsg( "Hypothesis") + " " + (i+1), XmlLabelHandler.GetMsg( "Hyp") + " " + (i+1), "");
-				_project.HypothesisList.Add(ela);
+				Hypothesis hyp = new Hypothesis (XmlLabelHandler.GetMsg( "Hypothesis") + " " + (i+1), XmlLabelHandler.GetMsg( "Hyp") + " " + (i+1), "");
+				_project.HypothesisList.Add(hyp);
 			}
 		}
 
@@ -2720,8 +2720,8 @@ namespace Smic
 		{
 			for (int i = 0; i < nbHyp; i++)
 			{
-				Hypothesis ela = new Hypothesis ("Hypothèse " + (i+1), "Hyp " + (i+1), "Description de l'hypothèse " + (i+1));
-				_project.HypothesisList.Add(ela);
+				Hypothesis hyp = new Hypothesis ("Hypothèse " + (i+1), "Hyp " + (i+1), "Description de l'hypothèse " + (i+1));
+				_project.HypothesisList.Add(hyp);
 			}
 		}
 

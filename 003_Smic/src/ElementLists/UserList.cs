@@ -51,13 +51,13 @@ namespace Smic.ElementLists
 			// Only the first node of the list is read; its children are the "user" elements
 			// written by ToXML.
 			nodeList= nodeList[0].ChildNodes;
-			User lList;
+			User lUser;
             foreach (XmlNode nl in nodeList)
 			{
 				// Each child gets a fresh User so no state is shared between loaded entries.
-				lList= new User();
-				lList.FromXML(nl);
-				Add(lList);
+				lUser= new User();
+				lUser.FromXML(nl);
+				Add(lUser);
 			}
 		}
 	#endregion // XML load and save

@@ -54,7 +54,7 @@ namespace Smic.FormGraphs
 		private Size _colNameSize;
 		private Size _rowNameSize;
 		private Hashtable _labelHashTable = new Hashtable();
-		private HypothesisList _scenarioListSelected = new HypothesisList();
+		private HypothesisList _hypothesisList = new HypothesisList();
 		private bool _modeProba = false;
 		private Button buttonValidate;
 		private string _nameColumn;
@@ -81,7 +81,7 @@ namespace Smic.FormGraphs
 			GetLabels();
 			this.Text = adaptator.FormTitle;
 			_adaptator = adaptator;
-			_scenarioListSelected = project.HypothesisList;
+			_hypothesisList = project.HypothesisList;
 			buttonCancel.Text = XmlLabelHandler.GetMsg("Cancel");
 			
 			// Titles
@@ -95,9 +95,9 @@ namespace Smic.FormGraphs
 
 			// Scenarios are set to totally checked
 			_firstCol = 0;
-			_lastCol = _scenarioListSelected.Count - 1;
+			_lastCol = _hypothesisList.Count - 1;
 			_firstRow = 0;
-			_lastRow = _scenarioListSelected.Count - 1;
+			_lastRow = _hypothesisList.Count - 1;
 
 			string fullname = _adaptator.ToString();
 			int i = fullname.LastIndexOf(".");
@@ -122,7 +122,7 @@ namespace Smic.FormGraphs
 			InitializeComponent();
 			GetLabels();
 			_adaptator = adaptator;
-			_scenarioListSelected = project.HypothesisList;
+			_hypothesisList = project.HypothesisList;
 			_dialogExpert = dialogExpert;
 			this.Text = adaptator.FormTitle;
 			labelLegend.Text = adaptator.Legend;
@@ -132,9 +132,9 @@ namespace Smic.FormGraphs
 			_color = Color.SkyBlue;
 			// Scenarios are set to totally checked
 			_firstCol = 0;
-			_lastCol = _scenarioListSelected.Count - 1;
+			_lastCol = _hypothesisList.Count - 1;
 			_firstRow = 0;
-			_lastRow = _scenarioListSelected.Count - 1;
+			_lastRow = _hypothesisList.Count - 1;
 			string fullname = _adaptator.ToString();
 			int i = fullname.LastIndexOf(".");
 			if(i < 0)
@@ -722,7 +722,7 @@ namespace Smic.FormGraphs
 		private int GetMaxLengthScenarioName()
 		{
 			int max = 0;
-			for(int i = 0; i < _scenarioListSelected.Count; i++)
+			for(int i = 0; i < _hypothesisList.Count; i++)
 			{
 				if(max < this._tobefixed.Length)
 					max = this._tobefixed.Length;
@@ -1380,7 +1380,7 @@ namespace Smic.FormGraphs
 			Size maxNameSize = new Size(0, 0);
 			string hypoth;
 			int max = 0;
-			for(int i = 0; i < this._scenarioListSelected.Count; i++)
+			for(int i = 0; i < this._hypothesisList.Count; i++)
 			{
 				hypoth = (i + 1) + "/t" + this._tobefixed;
 				if(hypoth.Length > max)
