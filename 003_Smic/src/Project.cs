@@ -183,8 +183,7 @@ namespace Smic {
     /// for that.
     /// </summary>
     private int[] GetIndexVarList(int[] oldIndexVarList) {
-      int[] newIndexVarList = new int[oldIndexVarList.Length];
-      newIndexVarList = (int[]) oldIndexVarList.Clone();
+      int[] newIndexVarList = (int[]) oldIndexVarList.Clone();
       // If the last position is still 0, it is simply incremented.
       if (oldIndexVarList[newIndexVarList.Length - 1] < 1) {
         newIndexVarList[newIndexVarList.Length - 1] = oldIndexVarList[newIndexVarList.Length - 1] + 1;

@@ -173,9 +173,7 @@ namespace Smic.GraphAdaptators
 
 	private float FindDiv(int i, MatrixDefault matrix)
 	{
-	float div = matrix[i,i];
-
-	return div;
+	return matrix[i,i];
 
 	}
 	

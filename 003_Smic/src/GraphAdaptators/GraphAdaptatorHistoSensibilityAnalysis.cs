@@ -168,8 +168,7 @@ namespace Smic.GraphAdaptators
         /// <param name="matrix"></param>
         private float FindDiv(int i, MatrixDefault matrix)
         {
-            float result = matrix[i, i];
-            return result;
+            return matrix[i, i];
         }
         #endregion
 
