@@ -44,9 +44,7 @@ namespace Smic.ElementLists
 		}
         public override Element Add(Element element)
 		{
-            Element exp;
-            exp = base.Add(element);
-            return exp;
+            return base.Add(element);
   		}
 
         /// <summary>
