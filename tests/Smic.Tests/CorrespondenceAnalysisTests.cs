@@ -53,6 +53,14 @@ namespace Smic.Tests
 			Assert.True(values[0] > 0.05f, "first " + values[0]);
 			Assert.Equal(0f, values[1], 4);
 			Assert.Equal(0f, values[2], 4);
+
+			// One expert ticked: a single column, a single eigenvalue, and every point at the origin.
+			afc = new CorrespondenceAnalysis(Table(new float[,] { { 0.2f }, { 0.5f }, { 0.3f } }));
+			Assert.Equal(1, afc.EigenValues.Height);
+			Assert.Equal(0f, afc.MatrixColValues[0, 1], 4);
+			for (int i = 0; i < 3; i++)
+				for (int j = 0; j < 2; j++)
+					Assert.Equal(0f, afc.MatrixRowValues[i, j], 4);
 		}
 
 		[Fact]

@@ -36,7 +36,8 @@ namespace Smic.Matrix
 		}
 
 		/// <summary>
-		/// The largest eigenvalue once the first one equal to max is left out.
+		/// The largest eigenvalue once the first one equal to max is left out, or 0 when max is
+		/// the only one.
 		/// </summary>
 		public static double GetSecondMaxEigenValues(VectorDefault eigenvalues, double max)
 		{
@@ -49,7 +50,7 @@ namespace Smic.Matrix
 				else if (eigenvalues[i] > second)
 					second = eigenvalues[i];
 			}
-			return second;
+			return eigenvalues.Height > 1 ? second : 0;
 		}
 
 		public static MatrixDefault GetReduceDiagMatrix(double first, double second)
@@ -72,7 +73,8 @@ namespace Smic.Matrix
 		}
 
 		/// <summary>
-		/// The two eigenvectors of the kept axes, as the two columns of the result.
+		/// The two eigenvectors of the kept axes, as the two columns of the result; a second axis
+		/// that GetPosValue did not find (-1) gives a column of zeros.
 		/// </summary>
 		public static MatrixDefault GetReducePassageMatrix(MatrixDefault eigenvectors, int first, int second)
 		{
@@ -80,7 +82,7 @@ namespace Smic.Matrix
 			for (int i = 0; i < eigenvectors.Height; i++)
 			{
 				passage[i, 0] = eigenvectors[i, first];
-				passage[i, 1] = eigenvectors[i, second];
+				passage[i, 1] = second < 0 ? 0 : eigenvectors[i, second];
 			}
 			return passage;
 		}
