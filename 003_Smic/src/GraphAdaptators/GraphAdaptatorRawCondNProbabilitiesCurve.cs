@@ -51,7 +51,7 @@ namespace Smic.GraphAdaptators
 		/// <summary>
 		/// For each group, counts how its experts' conditional values in MatrixPb fall into six
 		/// classes, then turns the counts into percentages of the group size. Example: 2 of 5
-		/// experts in class 3 gives 40. A group with Count 0 divides by zero.
+		/// experts in class 3 gives 40. A group with Count 0 stays at zero.
 		/// </summary>
 		private void getAllInformations()
 		{

@@ -50,7 +50,7 @@ namespace Smic.GraphAdaptators
 		/// <summary>
 		/// For each group, buckets its experts' conditional values from MatrixP into six classes,
 		/// then turns the counts into percentages of the group size. Example: 1 of 4 experts in a
-		/// class gives 25. A group with Count 0 divides by zero.
+		/// class gives 25. A group with Count 0 stays at zero.
 		/// </summary>
 		private void getAllInformations()
 		{
